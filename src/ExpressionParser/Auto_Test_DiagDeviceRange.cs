@@ -1,0 +1,346 @@
+using System;
+
+internal class Module1
+{
+    internal static ushort GetDeviceCode(string id) {
+        // 65535 is returned for any name not listed. Callers must treat it as "no code". A null id
+        // throws at the first CompareTo.
+        ushort  r = 65535;
+
+        // The comparisons are exact and ordinal-sensitive in the sense of CompareTo, so case or
+        // surrounding spaces give no match. "700H" is tested before "700", but both are
+        // full-string matches, so the order does not decide the result.
+        if(id.CompareTo("600S")==0){
+            r = 512;
+        }else if(id.CompareTo("602S")==0){
+            r = 513;
+        } else if (id.CompareTo("600HS") == 0) {
+            r = 514;
+        } else if (id.CompareTo("700H") == 0) {
+            r = 517;
+        } else if (id.CompareTo("700") == 0) {
+            r = 515;
+        } else if (id.CompareTo("702") == 0) {
+            r = 516;
+        }
+
+        return r;
+    }
+
+    internal static bool isInteger(string s) {
+        if (string.IsNullOrEmpty(s)) {
+            return false;
+        }
+
+        // A leading minus is allowed once. A plus sign, spaces or a decimal point make the result
+        // false.
+        int start = s[0] == '-' ? 1 : 0;
+        // A lone "-" has no digits and is rejected.
+        if (start == s.Length) {
+            return false;
+        }
+
+        for (int i = start; i < s.Length; i++) {
+            // char.IsDigit also accepts non-ASCII decimal digits. This only checks the form, not
+            // whether the value fits in an int, so "99999999999" returns true.
+            if (!char.IsDigit(s[i])) {
+                return false;
+            }
+        }
+
+        return true;
+    }
+
+    internal static bool Equality(byte[] b1, byte[] b2) {
+        // Two null arrays compare unequal, as does one null array, so null never equals anything
+        // here.
+        if (b1 != null && b2 != null) {
+            if (b1.Length != b2.Length) {
+                return false;
+            }
+
+            for (int i = 0; i < b1.Length; i++) {
+                if (b1[i] != b2[i]) {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        return false;
+    }
+
+    [STAThread]
+    internal static unsafe int main(int argc, sbyte** argv, sbyte** envp)
+    {
+        System.Windows.Forms.Application.EnableVisualStyles();
+        System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+        bool compileok = true;
+        if (argc >= 2) {
+            // argv[0] is the program path, so the first user argument is argv[1]. It is read as a
+            // null-terminated sbyte string.
+            string s1 = new string(argv[1]);
+            byte[] hash_src = {
+                0x00,0x00,0x00,0x00,0x00,0x00,0x00,0x00,
+                0x00,0x00,0x00,0x00,0x00,0x00,0x00,0x00
+            };
+            byte[] s2 = new byte[s1.Length];
+
+            // Only s1.Length bytes of the UTF-16 char data are copied, so the hash covers the
+            // first half of the argument's code units, low byte then high byte. For "AB" the
+            // copied bytes are 0x41, 0x00, the UTF-16 form of 'A' alone.
+            System.Buffer.BlockCopy(s1.ToCharArray(), 0, s2, 0, s2.Length);
+            byte[] hash_dest1 =
+                new System.Security.Cryptography.MD5CryptoServiceProvider().ComputeHash(s2);
+            // A match clears compileok; any other hash leaves it as it was, so a non-matching
+            // argument behaves like no argument.
+            compileok = (Equality(hash_src,hash_dest1) == true) ? false : compileok;
+        }
+
+        DiagTool.diag_form form = new DiagTool.diag_form();
+        
+        // The form is limited unless the check above cleared compileok. With fewer than two
+        // arguments it stays true.
+        if(compileok)
+            form.limited();
+
+        System.Windows.Forms.Application.Run(form);
+        return 0;
+
+    }
+}
+
+namespace ExpressionParser
+{
+	[Serializable]
+	public class RPN_Exception:ApplicationException
+	{
+		public RPN_Exception(string szMessage, Exception innerException) : base(szMessage, innerException)
+		{
+		}
+		public RPN_Exception(string szMessage) : base(szMessage)
+		{
+		}
+		public RPN_Exception() : base()
+		{
+		}
+	}
+
+	//_* Operators
+	public class Operator:IOperator
+	{
+		protected string m_szOperator;
+
+		public Operator(string szOperator)
+		{
+			m_szOperator = szOperator;
+		}
+		public Operator(sbyte cOperator)
+		{
+			m_szOperator = new string((char)cOperator, 1);
+		}
+		public override string ToString()
+		{
+			return(m_szOperator);
+		}
+		public string Value
+		{
+			get
+			{
+				return(m_szOperator);
+			}
+			set
+			{
+				m_szOperator = value;
+			}
+		}
+	}
+	public abstract class OperatorUnary:Operator,IOperatorUnary
+	{
+		public OperatorUnary(sbyte cOperator):base(cOperator)
+		{
+		}
+		abstract public IOperand Eval(IOperand lhs);
+	}
+	public abstract class OperatorBinary:Operator,IOperatorBinary
+	{
+		public OperatorBinary(sbyte cOperator):base(cOperator)
+		{
+		}
+		abstract public IOperand Eval(IOperand lhs, IOperand rhs);
+	}
+	public abstract class OperatorTertiary:Operator,IOperatorTertiary
+	{
+		public OperatorTertiary(sbyte cOperator):base(cOperator)
+		{
+		}
+		abstract public IOperand Eval(IOperand lhs, IOperand mhs, IOperand rhs);
+	}
+
+	//Unary_*
+	public class UnaryOperator:OperatorUnary
+	{
+		public UnaryOperator(sbyte cOperator):base(cOperator)
+		{
+		}
+		public override IOperand Eval(IOperand lhs)
+		{
+			if (lhs == null)
+				throw new RPN_Exception("Argument invalid in OperatorUnary->Eval - Invalid Expression : lhs");
+			// The operator text picks the operation. If lhs does not implement the needed
+			// interface, the cast throws InvalidCastException rather than RPN_Exception.
+			if (m_szOperator=="++")
+			{
+				IOperand value=((IUnaryOperations)lhs).Increment();
+				// This keeps the operator object reachable until the operand call has returned.
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="--")
+			{
+				IOperand value=((IUnaryOperations)lhs).Decrement();
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="+")
+			{
+				IOperand value=((IUnaryOperations)lhs).Positive();
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="&")
+			{
+				IOperand value=((IUnaryOperations)lhs).AddressOf();
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="*")
+			{
+				IOperand value=((IUnaryOperations)lhs).Dereference();
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="!")
+			{
+				IOperand value=((IUnaryOperations)lhs).Not();
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="~")
+			{
+				IOperand value=((IUnaryOperations)lhs).Complement();
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="-")
+			{
+				IOperand value=((IUnaryOperations)lhs).Negate();
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="defined")
+			{
+				IOperand value=((IUnaryOperations)lhs).IsDefined();
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="sizeof")
+			{
+				IOperand value=((IUnaryOperations)lhs).Sizeof();
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (OperatorHelper.IsTypecast(m_szOperator))
+			{
+				IOperand value=((IUnaryOperations)lhs).Typecast(OperatorHelper.GetSystemType(m_szOperator));
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else
+			{
+				throw new RPN_Exception("Unsupported Unary operation "+m_szOperator);
+			}
+		}
+	}
+
+
+	//Binary_*
+	public class ArithmeticOperator:OperatorBinary
+	{
+		public ArithmeticOperator(sbyte cOperator):base(cOperator)
+		{
+		}
+		public override IOperand Eval(IOperand lhs, IOperand rhs)
+		{
+			// rhs is not checked here. Handling a null right operand is left to the operand's own
+			// method.
+			if (lhs == null)
+				throw new RPN_Exception("Argument invalid in ArithmeticOperator->Eval - Invalid Expression : lhs");
+			if (m_szOperator=="+")
+			{
+				IOperand value=((IArithmeticOperations)lhs).Plus(rhs);
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="-")
+			{
+				IOperand value=((IArithmeticOperations)lhs).Minus(rhs);
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="*")
+			{
+				IOperand value=((IArithmeticOperations)lhs).Multiply(rhs);
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="/")
+			{
+				IOperand value=((IArithmeticOperations)lhs).Divide(rhs);
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="%")
+			{
+				IOperand value=((IArithmeticOperations)lhs).Modulo(rhs);
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="<<")
+			{
+				IOperand value=((IArithmeticOperations)lhs).ShiftLeft(rhs);
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator==">>")
+			{
+				IOperand value=((IArithmeticOperations)lhs).ShiftRight(rhs);
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="&")
+			{
+				IOperand value=((IArithmeticOperations)lhs).AND(rhs);
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="|")
+			{
+				IOperand value=((IArithmeticOperations)lhs).OR(rhs);
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else if (m_szOperator=="^")
+			{
+				IOperand value=((IArithmeticOperations)lhs).XOR(rhs);
+				GC.KeepAlive(this);
+				return(value);
+			}
+			else
+			{
+				throw new RPN_Exception("Unsupported Arithmetic operation "+m_szOperator);
+			}
+		}
+	}
+}
