@@ -35,6 +35,113 @@ namespace DiagTool
             Cell16GroupBox.Text = "Cell 16";
         }
         /********************************************************************
+        * void showBatt1_Cells(bool show) .. showBatt4_Cells(bool show)
+        * Battery N is cells 4N-3..4N.
+        *********************************************************************/
+        private void showBatt1_Cells(bool show) { showBattCells(1, show); }
+        private void showBatt2_Cells(bool show) { showBattCells(2, show); }
+        private void showBatt3_Cells(bool show) { showBattCells(3, show); }
+        private void showBatt4_Cells(bool show) { showBattCells(4, show); }
+        /********************************************************************
+        * void showGroupbox_4S1P_batt1(bool show) .. showGroupbox_8S1P_batt2
+        * As showGroupbox_16S1P_batt1: the titles count from "Cell 1" within
+        * the battery, whatever show is.
+        *********************************************************************/
+        private void showGroupbox_4S1P_batt1(bool show) { titleCells(1, 4); }
+        private void showGroupbox_4S1P_batt2(bool show) { titleCells(5, 4); }
+        private void showGroupbox_4S1P_batt3(bool show) { titleCells(9, 4); }
+        private void showGroupbox_4S1P_batt4(bool show) { titleCells(13, 4); }
+        private void showGroupbox_8S1P_batt1(bool show) { titleCells(1, 8); }
+        private void showGroupbox_8S1P_batt2(bool show) { titleCells(9, 8); }
+
+        private GroupBox[] cellGroupBoxes()
+        {
+            return new GroupBox[] { Cell1GroupBox, Cell2GroupBox, Cell3GroupBox, Cell4GroupBox, Cell5GroupBox, Cell6GroupBox, Cell7GroupBox, Cell8GroupBox,
+                Cell9GroupBox, Cell10GroupBox, Cell11GroupBox, Cell12GroupBox, Cell13GroupBox, Cell14GroupBox, Cell15GroupBox, Cell16GroupBox };
+        }
+
+        private void showBattCells(int battery, bool show)
+        {
+            GroupBox[] boxes = cellGroupBoxes();
+            for (int cell = 4 * battery - 4; cell < 4 * battery; cell++)
+                boxes[cell].Visible = show;
+        }
+
+        private void titleCells(int firstCell, int count)
+        {
+            GroupBox[] boxes = cellGroupBoxes();
+            for (int i = 0; i < count; i++)
+                boxes[firstCell - 1 + i].Text = "Cell " + (i + 1);
+        }
+        /********************************************************************
+        * void setUpBatteryPreset(int index)
+        * A preset name reads e.g. "Lithium NG Battery 25,6V/200Ah (0xA60C)":
+        * 12,8V is 4 cells, 25,6V is 8 and 51,2V is 16.
+        *********************************************************************/
+        private void setUpBatteryPreset(int index)
+        {
+            string preset = Convert.ToString(cbBatteryPresets.Items[index]);
+            int cells = preset.Contains("12,8V") ? 4 : preset.Contains("25,6V") ? 8 : 16;
+            Module1.totalCellsShown = cells;
+            for (int battery = 1; battery <= cells / 4; battery++)
+                showBattCells(battery, true);
+            if (cells == 4) showGroupbox_4S1P_batt1(true);
+            else if (cells == 8) showGroupbox_8S1P_batt1(true);
+            else showGroupbox_16S1P_batt1(true);
+            SeriesParallelLabel.Text = Convert.ToString(cells) + "S1P";
+            int slash = preset.IndexOf('/');
+            tbCapacity.Text = preset.Substring(slash + 1, preset.IndexOf("Ah") - slash - 1);
+            int open = preset.IndexOf('(');
+            tbProdID.Text = preset.Substring(open + 1, preset.IndexOf(')') - open - 1);
+            updateSentBmsInfo();
+        }
+        /********************************************************************
+        * void updateBattSerial()
+        *********************************************************************/
+        private void updateBattSerial()
+        {
+            // The ASCII serial that transmitPresetChanged sends in bytes 8 to 18 of its frame.
+            tbSerial.Text = "HQ2023TESTR";
+        }
+        /********************************************************************
+        * void calcCRC(byte[] buf, int len)
+        * CRC-8 (polynomial 0x07, start 0) over buf[0..len-1], written to
+        * buf[len-1], which the callers leave zero.
+        *********************************************************************/
+        void calcCRC(byte[] buf, int len)
+        {
+            byte crc = 0;
+            for (int i = 0; i < len; i++)
+            {
+                crc ^= buf[i];
+                for (int bit = 0; bit < 8; bit++)
+                    crc = (byte)((crc & 0x80) != 0 ? (crc << 1) ^ 0x07 : crc << 1);
+            }
+            buf[len - 1] = crc;
+        }
+        /********************************************************************
+        * void replaceSerial(byte[] frame, int offset, int unit)
+        * Writes the Serial column of battery tester unit (1-based) as ASCII
+        * over the frame's 11 serial bytes from offset. No serial: unchanged.
+        *********************************************************************/
+        void replaceSerial(byte[] frame, int offset, int unit)
+        {
+            byte[] serial = Encoding.ASCII.GetBytes(Convert.ToString(batteryTesterGridView.Rows[unit - 1].Cells["Serial"].Value));
+            Array.Copy(serial, 0, frame, offset, Math.Min(serial.Length, 11));
+        }
+        /********************************************************************
+        * void clearData()
+        * Empties the data cells of the grids; the Select checkboxes stay.
+        *********************************************************************/
+        void clearData()
+        {
+            foreach (DataGridView grid in new DataGridView[] { batteryTesterGridView, dataSnifferGridView, calibrationGridView })
+                foreach (DataGridViewRow row in grid.Rows)
+                    foreach (DataGridViewCell cell in row.Cells)
+                        if (cell.Value != null && !(cell is DataGridViewCheckBoxCell))
+                            cell.Value = null;
+        }
+        /********************************************************************
         * void transmitPresetChanged()
         *********************************************************************/
         private void transmitPresetChanged()
@@ -473,7 +580,7 @@ namespace DiagTool
                 // Labels are compared case-insensitively.
                 if (entries[0].ToUpper() == "BMV")
                 {
-                    ushort newDevId = Module1.vDevIdFromDescription(entries[1]);
+                    ushort newDevId = Module1.GetDeviceCode(entries[1]);
                     // 0xffff means the description was not recognised, and the current ID is kept.
                     if (newDevId != 0xffff)
                     {
@@ -808,6 +915,47 @@ namespace DiagTool
             hexIndex = 0;
         }
         /********************************************************************
+        * void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        * Runs on the port's worker thread: whole lines go to rxQ, and the
+        * form runs queueRunner.
+        *********************************************************************/
+        string rxLine = "";
+        private void serialPort1_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        {
+            lock (rxQ)
+            {
+                rxLine += serialPort1.ReadExisting();
+                int end;
+                while ((end = rxLine.IndexOf('\n')) >= 0)
+                {
+                    rxQ.Enqueue(rxLine.Substring(0, end).TrimEnd('\r'));
+                    rxLine = rxLine.Substring(end + 1);
+                }
+            }
+            BeginInvoke(new MethodInvoker(queueRunner));
+        }
+        /********************************************************************
+        * void queueRunner()
+        * Hands each received line to readerHex (a line with ':') or readerText.
+        *********************************************************************/
+        void queueRunner()
+        {
+            while (true)
+            {
+                string line;
+                lock (rxQ)
+                {
+                    if (rxQ.Count == 0)
+                        return;
+                    line = (string)rxQ.Dequeue();
+                }
+                if (line.Contains(":"))
+                    readerHex(line);
+                else
+                    readerText(line);
+            }
+        }
+        /********************************************************************
         * string ConvertHex(ulong val, byte minSize = 0)
         *********************************************************************/
         string ConvertHex(UInt64 val, byte minSize = 0)
@@ -884,9 +1032,9 @@ namespace DiagTool
         *********************************************************************/
         void updaterLog(string logTxt, bool newline)
         {
-            // Without a newline, the selected entry is replaced. Line 801 keeps the last entry
-            // selected, but there must be a selection, because index -1 throws.
-            if (!newline)
+            // Without a newline, the selected entry is replaced. The last entry is kept selected;
+            // with no selection (an empty log) the text is only added.
+            if (!newline && listBox1.SelectedIndex != -1)
                 listBox1.Items.RemoveAt(listBox1.SelectedIndex);
             listBox1.Items.Add(logTxt);
             // Selecting the newest entry also scrolls the list to it.

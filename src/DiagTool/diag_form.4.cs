@@ -365,6 +365,44 @@ public partial class diag_form : Form
         GC.KeepAlive(this);
     }
 
+    private void btnRecordDataSniffer_Click(object sender, EventArgs e)
+    {
+        toggleRecordingDataSniffer();
+    }
+
+    private void RecordingTimerDataSniffer_Tick(object sender, EventArgs e)
+    {
+        updateActiveRecordingFileDataSniffer();
+    }
+
+    private void cbRecordingPresetDataSniffer_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        updateRecordingPresetDataSniffer(cbRecordingPresetDataSniffer.SelectedIndex);
+    }
+
+    private void cbToggleSelectionDataSniffer_CheckedChanged(object sender, EventArgs e)
+    {
+        RecordingToggleSelectionDataSniffer();
+    }
+
+    private void numericUpDownDataSniffer_ValueChanged(object sender, EventArgs e)
+    {
+        // Rounds to whole seconds as numericUpDown1_ValueChanged does.
+        numericUpDownDataSniffer.Value = (int)Math.Round(Convert.ToInt32(numericUpDownDataSniffer.Value) / 1000.0) * 1000;
+        RecordingTimerDataSniffer.Interval = Convert.ToInt32(numericUpDownDataSniffer.Value);
+    }
+
+    private void tbNumBat_KeyPress(object sender, KeyPressEventArgs e)
+    {
+        if (e.KeyChar == '\r')
+            tbNumBat_EnterKeyPressed(sender);
+    }
+
+    private void btnToggleFormattingMetrics_Click(object sender, EventArgs e)
+    {
+        metricsToggleFormatting();
+    }
+
     private void label9_Click(object sender, EventArgs e)
     {
     }

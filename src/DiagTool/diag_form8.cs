@@ -339,6 +339,49 @@ namespace DiagTool
             GC.KeepAlive(this);
         }
 
+        /// <summary>
+        /// Record takes the next recording ID, keeps it in the ID file and starts a file named after
+        /// it in Recordings/; RecordingTimer_Tick appends to it. Stop ends the recording.
+        /// </summary>
+        private void toggleRecording()
+        {
+            Module1.recording = !Module1.recording;
+            if (Module1.recording)
+            {
+                Module1.RecordingUniqueID++;
+                updateRecordingIDFile();
+                Globals.activeFileName = "Recordings/BatteryTester_" + Convert.ToString(Module1.RecordingUniqueID) + ".txt";
+                RecordingLabel.Text = "Recording ID: " + Convert.ToString(Module1.RecordingUniqueID);
+                SavedToLabel.Text = "Saved to: " + Globals.activeFileName;
+            }
+            else
+            {
+                Globals.activeFileName = "";
+            }
+            btnRecord.Text = Module1.recording ? "Stop" : "Record";
+            RecordingActiveLabel.Text = Module1.recording ? "Recording" : "Not recording";
+            GC.KeepAlive(this);
+        }
+
+        private void toggleRecordingDataSniffer()
+        {
+            Module1.recordingDataSniffer = !Module1.recordingDataSniffer;
+            if (Module1.recordingDataSniffer)
+            {
+                Module1.RecordingUniqueIDDataSniffer++;
+                updateRecordingIDFileDataSniffer();
+                Globals.activeFileNameDataSniffer = "Recordings/DataSniffer_" + Convert.ToString(Module1.RecordingUniqueIDDataSniffer) + ".txt";
+                SavedToLabelDataSniffer.Text = "Saved to: " + Globals.activeFileNameDataSniffer;
+            }
+            else
+            {
+                Globals.activeFileNameDataSniffer = "";
+            }
+            btnRecordDataSniffer.Text = Module1.recordingDataSniffer ? "Stop" : "Record";
+            RecordingActiveLabelDataSniffer.Text = Module1.recordingDataSniffer ? "Recording" : "Not recording";
+            GC.KeepAlive(this);
+        }
+
         private void updateRecordingIDFileDataSniffer()
         {
             File.WriteAllText("Recordings/recordingDataSnifferIDMetadata.txt", Convert.ToString(Module1.RecordingUniqueIDDataSniffer));

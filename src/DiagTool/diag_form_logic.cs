@@ -93,6 +93,22 @@ namespace DiagTool
 
         }
 
+        private void ScrollTempTrackbar(object sender, System.EventArgs e)
+        {
+            TrackBar[] trackbars = { TempTrackbarCell1, TempTrackbarCell2, TempTrackbarCell3, TempTrackbarCell4, TempTrackbarCell5, TempTrackbarCell6, TempTrackbarCell7, TempTrackbarCell8,
+                TempTrackbarCell9, TempTrackbarCell10, TempTrackbarCell11, TempTrackbarCell12, TempTrackbarCell13, TempTrackbarCell14, TempTrackbarCell15, TempTrackbarCell16 };
+            TextBox[] textBoxes = { tbTemp1, tbTemp2, tbTemp3, tbTemp4, tbTemp5, tbTemp6, tbTemp7, tbTemp8, tbTemp9, tbTemp10, tbTemp11, tbTemp12, tbTemp13, tbTemp14, tbTemp15, tbTemp16 };
+            // Trackbars hold tenths of a degree; in edit-all mode every cell takes the moved value.
+            for (int cell = 0; cell < trackbars.Length; cell++)
+            {
+                if (Module1.editAllCells)
+                    trackbars[cell].Value = ((TrackBar)sender).Value;
+                if (Module1.editAllCells || sender.Equals(trackbars[cell]))
+                    textBoxes[cell].Text = Convert.ToString(trackbars[cell].Value / 10);
+            }
+            updateSentBmsInfo();
+        }
+
         private void updateSentBmsInfo()
         {
             double avgTemp;
@@ -542,8 +558,7 @@ namespace DiagTool
 
         private void cmdBmsListChanged(object sender, EventArgs e)
         {
-
-            
+            Module1.fa = calibrationGridView.SelectedCells.Count > 0 ? calibrationGridView.SelectedCells[0].RowIndex : -1;
         }
 
         private void cmdCalHigh_Click(object sender, EventArgs e)
@@ -788,6 +803,38 @@ namespace DiagTool
                 }
             }
             GC.KeepAlive(this);
+        }
+    
+        /// <summary>
+        /// The firmware image of the version chosen in cbFwVersion, sent in blocks of 128 bytes.
+        /// </summary>
+        byte[] firmwareImage = new byte[0];
+
+        private void cbFwVersion_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string path = System.IO.Path.Combine("Firmware", cbFwVersion.Text + ".bin");
+            firmwareImage = System.IO.File.Exists(path) ? System.IO.File.ReadAllBytes(path) : new byte[0];
+            Module1.ge = firmwareImage.Length;
+            Module1.gc = (firmwareImage.Length + 127) / 128;
+        }
+
+        private void sendDataImageBlock(int index)
+        {
+            // 0xAA, 0x23, 0x01, payload length, block index (low byte first), image bytes, CRC, 0xCC.
+            int offset = index * 128;
+            int length = Math.Min(128, firmwareImage.Length - offset);
+            byte[] frame = new byte[length + 8];
+            frame[0] = 0xAA;
+            frame[1] = 0x23;
+            frame[2] = 0x01;
+            frame[3] = (byte)(length + 2);
+            frame[4] = (byte)index;
+            frame[5] = (byte)(index >> 8);
+            Array.Copy(firmwareImage, offset, frame, 6, length);
+            frame[length + 7] = 0xCC;
+            calcCRC(frame, length + 7);
+            sendHexUpdaterCmd(frame, frame.Length);
+            Module1.ff = offset + length;
         }
     }
 }

@@ -1,7 +1,39 @@
 using System;
+using System.Runtime.InteropServices;
 
 internal class Module1
 {
+    // Shared state of the form's parts.
+    internal static bool editAllCells;
+    // 4, 8 or 16: the cells of the chosen battery preset.
+    internal static int totalCellsShown;
+    internal static bool recording;
+    internal static bool recordingDataSniffer;
+    internal static int RecordingUniqueID;
+    internal static int RecordingUniqueIDDataSniffer;
+    // 0 shows the metrics as d/h/m/s, 1 as seconds.
+    internal static int metricsFormattingToggle;
+    // Selected row of the calibration grid, -1 for none.
+    internal static int fa = -1;
+    // 1-based unit of the battery tester grid.
+    internal static int fm;
+    // Modes: fv bootloader, eq battery tab, fj sniffer tab, gt calibration test, fy calibration
+    // data asked for, er update started, fg transfer paused, ep transfer done.
+    internal static bool fv, eq, fj, es, gt, ez, fy, er, fg, ep;
+    internal static int fp;
+    // Firmware transfer: go next block, ff image bytes sent, ge image length in bytes, gc in blocks.
+    internal static int go, ff, ge, gc;
+
+    [DllImport("user32.dll")]
+    internal static extern int SendMessageW(IntPtr hWnd, UInt32 msg, int wParam, int lParam);
+
+    /// <summary>
+    /// The PID field's hex text, with or without 0x, as a UInt16.
+    /// </summary>
+    internal static ushort vAsciiToUInt16(string s) {
+        return Convert.ToUInt16(s, 16);
+    }
+
     internal static ushort GetDeviceCode(string id) {
         // 65535 is returned for any name not listed. Callers must treat it as "no code". A null id
         // throws at the first CompareTo.
