@@ -67,7 +67,7 @@ namespace DiagTool
                 ckbx2.Location = new System.Drawing.Point(563, y);
                 ckbx2.Size = new System.Drawing.Size(37, 17);
                 ckbx2.TabIndex = 3;
-                ckbx2.Text = "L";
+                ckbx2.Text = ch.StartsWith("I") ? "R" : "L";
                 ckbx2.UseVisualStyleBackColor = true;
 
                 if (ch.StartsWith("I"))

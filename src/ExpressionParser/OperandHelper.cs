@@ -158,7 +158,7 @@ namespace ExpressionParser
                     if (szExpression.ToUpper().EndsWith("UL"))
                         return typeof(uint);
                     if (szExpression.ToUpper().EndsWith("U"))
-                        return typeof(ulong);
+                        return typeof(uint);
                     if (szExpression.ToUpper().EndsWith("LL"))
                         return typeof(long);
                     if (szExpression.ToUpper().EndsWith("L"))

@@ -717,7 +717,7 @@ namespace LTSpice
                     sr.WriteLine();
                 }
             }
-            fs.Close();
+            sr.Close();
             GC.KeepAlive(this);
         }
 
@@ -766,7 +766,7 @@ namespace LTSpice
                     streamWriter.WriteLine();
                 }
             }
-            fileStream.Close();
+            streamWriter.Close();
             GC.KeepAlive(this);
         }
         #endregion read/write
