@@ -166,7 +166,10 @@ namespace DiagTool
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-           
+            // timer1 runs while the port is open. Mono's SerialPort never raises DataReceived, so
+            // the port is polled here too.
+            if (serialPort1.IsOpen && serialPort1.BytesToRead > 0)
+                serialPort1_DataReceived(serialPort1, null);
         }
 
         private void diag_form_Activated(object sender, EventArgs e)
