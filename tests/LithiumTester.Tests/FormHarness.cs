@@ -58,6 +58,7 @@ public sealed class FormHarness : IDisposable
         Module1.recording = false;
         Module1.recordingDataSniffer = false;
         Form.Close();
+        Call("kk");
         Form.Dispose();
         Directory.SetCurrentDirectory(oldDir);
     }
