@@ -565,7 +565,7 @@ namespace DiagTool {
 			}
 			this.groupBox9.Location = new System.Drawing.Point(12, 6);
 			this.groupBox9.Name = "groupBox9";
-			this.groupBox9.Size = new System.Drawing.Size(700, 384);
+			this.groupBox9.Size = new System.Drawing.Size(676, 384);
 			this.groupBox9.TabIndex = 0;
 			this.groupBox9.TabStop = false;
 			this.groupBox9.Text = "Cells";
@@ -580,9 +580,9 @@ namespace DiagTool {
 				cellGroupBoxes[cell].Controls.Add(cellTempLabels[cell]);
 				cellGroupBoxes[cell].Controls.Add(cellTempTrackbars[cell]);
 				cellGroupBoxes[cell].Controls.Add(cellTempTextBoxes[cell]);
-				cellGroupBoxes[cell].Location = new System.Drawing.Point(10 + (cell % 4) * 172, 18 + (cell / 4) * 90);
+				cellGroupBoxes[cell].Location = new System.Drawing.Point(10 + (cell % 4) * 166, 18 + (cell / 4) * 90);
 				cellGroupBoxes[cell].Name = "Cell" + (cell + 1) + "GroupBox";
-				cellGroupBoxes[cell].Size = new System.Drawing.Size(166, 84);
+				cellGroupBoxes[cell].Size = new System.Drawing.Size(160, 84);
 				cellGroupBoxes[cell].TabIndex = cell;
 				cellGroupBoxes[cell].TabStop = false;
 				cellGroupBoxes[cell].Text = "Cell " + (cell + 1);
@@ -603,14 +603,14 @@ namespace DiagTool {
 				cellVoltageTrackbars[cell].Maximum = 4000;
 				cellVoltageTrackbars[cell].Minimum = 2000;
 				cellVoltageTrackbars[cell].Name = "mVTrackbarCell" + (cell + 1);
-				cellVoltageTrackbars[cell].Size = new System.Drawing.Size(90, 30);
+				cellVoltageTrackbars[cell].Size = new System.Drawing.Size(84, 30);
 				cellVoltageTrackbars[cell].TabIndex = 1;
 				cellVoltageTrackbars[cell].TickStyle = System.Windows.Forms.TickStyle.None;
 				cellVoltageTrackbars[cell].Scroll += new System.EventHandler(this.ScrollVoltageTrackbar);
 				// 
 				// tbCellNVoltage
 				// 
-				cellVoltageTextBoxes[cell].Location = new System.Drawing.Point(122, 18);
+				cellVoltageTextBoxes[cell].Location = new System.Drawing.Point(116, 18);
 				cellVoltageTextBoxes[cell].Name = "tbCell" + (cell + 1) + "Voltage";
 				cellVoltageTextBoxes[cell].Size = new System.Drawing.Size(38, 20);
 				cellVoltageTextBoxes[cell].TabIndex = 2;
@@ -632,14 +632,14 @@ namespace DiagTool {
 				cellTempTrackbars[cell].Maximum = 600;
 				cellTempTrackbars[cell].Minimum = 0;
 				cellTempTrackbars[cell].Name = "TempTrackbarCell" + (cell + 1);
-				cellTempTrackbars[cell].Size = new System.Drawing.Size(90, 30);
+				cellTempTrackbars[cell].Size = new System.Drawing.Size(84, 30);
 				cellTempTrackbars[cell].TabIndex = 4;
 				cellTempTrackbars[cell].TickStyle = System.Windows.Forms.TickStyle.None;
 				cellTempTrackbars[cell].Scroll += new System.EventHandler(this.ScrollTempTrackbar);
 				// 
 				// tbTempN
 				// 
-				cellTempTextBoxes[cell].Location = new System.Drawing.Point(122, 52);
+				cellTempTextBoxes[cell].Location = new System.Drawing.Point(116, 52);
 				cellTempTextBoxes[cell].Name = "tbTemp" + (cell + 1);
 				cellTempTextBoxes[cell].Size = new System.Drawing.Size(38, 20);
 				cellTempTextBoxes[cell].TabIndex = 5;
@@ -649,7 +649,7 @@ namespace DiagTool {
 			// BatteryPresetsLabel
 			// 
 			this.BatteryPresetsLabel.AutoSize = true;
-			this.BatteryPresetsLabel.Location = new System.Drawing.Point(724, 10);
+			this.BatteryPresetsLabel.Location = new System.Drawing.Point(698, 10);
 			this.BatteryPresetsLabel.Name = "BatteryPresetsLabel";
 			this.BatteryPresetsLabel.Size = new System.Drawing.Size(86, 13);
 			this.BatteryPresetsLabel.TabIndex = 1;
@@ -669,16 +669,16 @@ namespace DiagTool {
 			this.cbBatteryPresets.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.cbBatteryPresets.DropDownWidth = 300;
 			this.cbBatteryPresets.FormattingEnabled = true;
-			this.cbBatteryPresets.Location = new System.Drawing.Point(724, 28);
+			this.cbBatteryPresets.Location = new System.Drawing.Point(698, 28);
 			this.cbBatteryPresets.Name = "cbBatteryPresets";
-			this.cbBatteryPresets.Size = new System.Drawing.Size(232, 21);
+			this.cbBatteryPresets.Size = new System.Drawing.Size(258, 21);
 			this.cbBatteryPresets.TabIndex = 3;
 			this.cbBatteryPresets.SelectedIndexChanged += new System.EventHandler(this.cbBatteryPresets_SelectedIndexChanged);
 			// 
 			// label53
 			// 
 			this.label53.AutoSize = true;
-			this.label53.Location = new System.Drawing.Point(724, 63);
+			this.label53.Location = new System.Drawing.Point(698, 63);
 			this.label53.Name = "label53";
 			this.label53.Size = new System.Drawing.Size(80, 13);
 			this.label53.TabIndex = 4;
@@ -686,15 +686,15 @@ namespace DiagTool {
 			// 
 			// tbCapacity
 			// 
-			this.tbCapacity.Location = new System.Drawing.Point(836, 60);
+			this.tbCapacity.Location = new System.Drawing.Point(810, 60);
 			this.tbCapacity.Name = "tbCapacity";
-			this.tbCapacity.Size = new System.Drawing.Size(120, 20);
+			this.tbCapacity.Size = new System.Drawing.Size(146, 20);
 			this.tbCapacity.TabIndex = 5;
 			// 
 			// label69
 			// 
 			this.label69.AutoSize = true;
-			this.label69.Location = new System.Drawing.Point(724, 89);
+			this.label69.Location = new System.Drawing.Point(698, 89);
 			this.label69.Name = "label69";
 			this.label69.Size = new System.Drawing.Size(62, 13);
 			this.label69.TabIndex = 6;
@@ -702,15 +702,15 @@ namespace DiagTool {
 			// 
 			// tbProdID
 			// 
-			this.tbProdID.Location = new System.Drawing.Point(836, 86);
+			this.tbProdID.Location = new System.Drawing.Point(810, 86);
 			this.tbProdID.Name = "tbProdID";
-			this.tbProdID.Size = new System.Drawing.Size(120, 20);
+			this.tbProdID.Size = new System.Drawing.Size(146, 20);
 			this.tbProdID.TabIndex = 7;
 			// 
 			// label47
 			// 
 			this.label47.AutoSize = true;
-			this.label47.Location = new System.Drawing.Point(724, 115);
+			this.label47.Location = new System.Drawing.Point(698, 115);
 			this.label47.Name = "label47";
 			this.label47.Size = new System.Drawing.Size(38, 13);
 			this.label47.TabIndex = 8;
@@ -718,15 +718,15 @@ namespace DiagTool {
 			// 
 			// tbSerial
 			// 
-			this.tbSerial.Location = new System.Drawing.Point(836, 112);
+			this.tbSerial.Location = new System.Drawing.Point(810, 112);
 			this.tbSerial.Name = "tbSerial";
-			this.tbSerial.Size = new System.Drawing.Size(120, 20);
+			this.tbSerial.Size = new System.Drawing.Size(146, 20);
 			this.tbSerial.TabIndex = 9;
 			// 
 			// label70
 			// 
 			this.label70.AutoSize = true;
-			this.label70.Location = new System.Drawing.Point(724, 141);
+			this.label70.Location = new System.Drawing.Point(698, 141);
 			this.label70.Name = "label70";
 			this.label70.Size = new System.Drawing.Size(50, 13);
 			this.label70.TabIndex = 10;
@@ -740,16 +740,16 @@ namespace DiagTool {
 				"v01.00",
 				"v01.01",
 				"v01.02"});
-			this.cbFwVersion.Location = new System.Drawing.Point(836, 138);
+			this.cbFwVersion.Location = new System.Drawing.Point(810, 138);
 			this.cbFwVersion.Name = "cbFwVersion";
-			this.cbFwVersion.Size = new System.Drawing.Size(120, 21);
+			this.cbFwVersion.Size = new System.Drawing.Size(146, 21);
 			this.cbFwVersion.TabIndex = 11;
 			this.cbFwVersion.SelectedIndexChanged += new System.EventHandler(this.cbFwVersion_SelectedIndexChanged);
 			// 
 			// label1
 			// 
 			this.label1.AutoSize = true;
-			this.label1.Location = new System.Drawing.Point(724, 167);
+			this.label1.Location = new System.Drawing.Point(698, 167);
 			this.label1.Name = "label1";
 			this.label1.Size = new System.Drawing.Size(56, 13);
 			this.label1.TabIndex = 12;
@@ -757,15 +757,15 @@ namespace DiagTool {
 			// 
 			// tbCellType
 			// 
-			this.tbCellType.Location = new System.Drawing.Point(836, 164);
+			this.tbCellType.Location = new System.Drawing.Point(810, 164);
 			this.tbCellType.Name = "tbCellType";
-			this.tbCellType.Size = new System.Drawing.Size(120, 20);
+			this.tbCellType.Size = new System.Drawing.Size(146, 20);
 			this.tbCellType.TabIndex = 13;
 			// 
 			// nrOfBatteriesLabel
 			// 
 			this.nrOfBatteriesLabel.AutoSize = true;
-			this.nrOfBatteriesLabel.Location = new System.Drawing.Point(724, 193);
+			this.nrOfBatteriesLabel.Location = new System.Drawing.Point(698, 193);
 			this.nrOfBatteriesLabel.Name = "nrOfBatteriesLabel";
 			this.nrOfBatteriesLabel.Size = new System.Drawing.Size(56, 13);
 			this.nrOfBatteriesLabel.TabIndex = 14;
@@ -773,7 +773,7 @@ namespace DiagTool {
 			// 
 			// tbNumBat
 			// 
-			this.tbNumBat.Location = new System.Drawing.Point(836, 190);
+			this.tbNumBat.Location = new System.Drawing.Point(810, 190);
 			this.tbNumBat.Name = "tbNumBat";
 			this.tbNumBat.Size = new System.Drawing.Size(40, 20);
 			this.tbNumBat.TabIndex = 15;
@@ -782,7 +782,7 @@ namespace DiagTool {
 			// Max16BattLabel
 			// 
 			this.Max16BattLabel.AutoSize = true;
-			this.Max16BattLabel.Location = new System.Drawing.Point(882, 193);
+			this.Max16BattLabel.Location = new System.Drawing.Point(856, 193);
 			this.Max16BattLabel.Name = "Max16BattLabel";
 			this.Max16BattLabel.Size = new System.Drawing.Size(50, 13);
 			this.Max16BattLabel.TabIndex = 16;
@@ -791,7 +791,7 @@ namespace DiagTool {
 			// CbEditAll
 			// 
 			this.CbEditAll.AutoSize = true;
-			this.CbEditAll.Location = new System.Drawing.Point(724, 222);
+			this.CbEditAll.Location = new System.Drawing.Point(698, 222);
 			this.CbEditAll.Name = "CbEditAll";
 			this.CbEditAll.Size = new System.Drawing.Size(104, 17);
 			this.CbEditAll.TabIndex = 17;
@@ -819,9 +819,9 @@ namespace DiagTool {
 			this.GroupboxSentBMSInfo.Controls.Add(this.tbSentBankAvgTemp);
 			this.GroupboxSentBMSInfo.Controls.Add(this.label39);
 			this.GroupboxSentBMSInfo.Controls.Add(this.tbSentBMSInfoBattInParallel);
-			this.GroupboxSentBMSInfo.Location = new System.Drawing.Point(724, 252);
+			this.GroupboxSentBMSInfo.Location = new System.Drawing.Point(698, 252);
 			this.GroupboxSentBMSInfo.Name = "GroupboxSentBMSInfo";
-			this.GroupboxSentBMSInfo.Size = new System.Drawing.Size(232, 138);
+			this.GroupboxSentBMSInfo.Size = new System.Drawing.Size(258, 138);
 			this.GroupboxSentBMSInfo.TabIndex = 19;
 			this.GroupboxSentBMSInfo.TabStop = false;
 			this.GroupboxSentBMSInfo.Text = "Sent to BMS";
@@ -840,7 +840,7 @@ namespace DiagTool {
 			this.tbSentBankVoltage.Location = new System.Drawing.Point(130, 21);
 			this.tbSentBankVoltage.Name = "tbSentBankVoltage";
 			this.tbSentBankVoltage.ReadOnly = true;
-			this.tbSentBankVoltage.Size = new System.Drawing.Size(92, 20);
+			this.tbSentBankVoltage.Size = new System.Drawing.Size(118, 20);
 			this.tbSentBankVoltage.TabIndex = 1;
 			// 
 			// label21
@@ -857,7 +857,7 @@ namespace DiagTool {
 			this.tbSentBankCurrent.Location = new System.Drawing.Point(130, 49);
 			this.tbSentBankCurrent.Name = "tbSentBankCurrent";
 			this.tbSentBankCurrent.ReadOnly = true;
-			this.tbSentBankCurrent.Size = new System.Drawing.Size(92, 20);
+			this.tbSentBankCurrent.Size = new System.Drawing.Size(118, 20);
 			this.tbSentBankCurrent.TabIndex = 3;
 			// 
 			// label24
@@ -874,7 +874,7 @@ namespace DiagTool {
 			this.tbSentBankAvgTemp.Location = new System.Drawing.Point(130, 77);
 			this.tbSentBankAvgTemp.Name = "tbSentBankAvgTemp";
 			this.tbSentBankAvgTemp.ReadOnly = true;
-			this.tbSentBankAvgTemp.Size = new System.Drawing.Size(92, 20);
+			this.tbSentBankAvgTemp.Size = new System.Drawing.Size(118, 20);
 			this.tbSentBankAvgTemp.TabIndex = 5;
 			// 
 			// label39
@@ -891,7 +891,7 @@ namespace DiagTool {
 			this.tbSentBMSInfoBattInParallel.Location = new System.Drawing.Point(130, 105);
 			this.tbSentBMSInfoBattInParallel.Name = "tbSentBMSInfoBattInParallel";
 			this.tbSentBMSInfoBattInParallel.ReadOnly = true;
-			this.tbSentBMSInfoBattInParallel.Size = new System.Drawing.Size(92, 20);
+			this.tbSentBMSInfoBattInParallel.Size = new System.Drawing.Size(118, 20);
 			this.tbSentBMSInfoBattInParallel.TabIndex = 7;
 			// 
 			// label22
@@ -909,14 +909,14 @@ namespace DiagTool {
 			this.CurrentTrackbar.Maximum = 300;
 			this.CurrentTrackbar.Minimum = -300;
 			this.CurrentTrackbar.Name = "CurrentTrackbar";
-			this.CurrentTrackbar.Size = new System.Drawing.Size(540, 45);
+			this.CurrentTrackbar.Size = new System.Drawing.Size(516, 45);
 			this.CurrentTrackbar.TabIndex = 21;
 			this.CurrentTrackbar.TickFrequency = 50;
 			this.CurrentTrackbar.Scroll += new System.EventHandler(this.ScrollCurrentTrackbar);
 			// 
 			// tbBatCurrent
 			// 
-			this.tbBatCurrent.Location = new System.Drawing.Point(640, 404);
+			this.tbBatCurrent.Location = new System.Drawing.Point(616, 404);
 			this.tbBatCurrent.Name = "tbBatCurrent";
 			this.tbBatCurrent.Size = new System.Drawing.Size(60, 20);
 			this.tbBatCurrent.TabIndex = 22;
@@ -1787,9 +1787,9 @@ namespace DiagTool {
 			// 
 			// tbSnifferBMSSerial
 			// 
-			this.tbSnifferBMSSerial.Location = new System.Drawing.Point(72, 22);
+			this.tbSnifferBMSSerial.Location = new System.Drawing.Point(82, 22);
 			this.tbSnifferBMSSerial.Name = "tbSnifferBMSSerial";
-			this.tbSnifferBMSSerial.Size = new System.Drawing.Size(85, 20);
+			this.tbSnifferBMSSerial.Size = new System.Drawing.Size(75, 20);
 			this.tbSnifferBMSSerial.TabIndex = 1;
 			// 
 			// label60
@@ -1803,9 +1803,9 @@ namespace DiagTool {
 			// 
 			// tbSnifferBMSpid
 			// 
-			this.tbSnifferBMSpid.Location = new System.Drawing.Point(227, 22);
+			this.tbSnifferBMSpid.Location = new System.Drawing.Point(237, 22);
 			this.tbSnifferBMSpid.Name = "tbSnifferBMSpid";
-			this.tbSnifferBMSpid.Size = new System.Drawing.Size(85, 20);
+			this.tbSnifferBMSpid.Size = new System.Drawing.Size(75, 20);
 			this.tbSnifferBMSpid.TabIndex = 3;
 			// 
 			// label63
@@ -1819,9 +1819,9 @@ namespace DiagTool {
 			// 
 			// tbSnifferBMSv
 			// 
-			this.tbSnifferBMSv.Location = new System.Drawing.Point(382, 22);
+			this.tbSnifferBMSv.Location = new System.Drawing.Point(392, 22);
 			this.tbSnifferBMSv.Name = "tbSnifferBMSv";
-			this.tbSnifferBMSv.Size = new System.Drawing.Size(85, 20);
+			this.tbSnifferBMSv.Size = new System.Drawing.Size(75, 20);
 			this.tbSnifferBMSv.TabIndex = 5;
 			// 
 			// label64
@@ -1835,9 +1835,9 @@ namespace DiagTool {
 			// 
 			// tbSnifferBMSa
 			// 
-			this.tbSnifferBMSa.Location = new System.Drawing.Point(537, 22);
+			this.tbSnifferBMSa.Location = new System.Drawing.Point(547, 22);
 			this.tbSnifferBMSa.Name = "tbSnifferBMSa";
-			this.tbSnifferBMSa.Size = new System.Drawing.Size(85, 20);
+			this.tbSnifferBMSa.Size = new System.Drawing.Size(75, 20);
 			this.tbSnifferBMSa.TabIndex = 7;
 			// 
 			// label65
@@ -1851,9 +1851,9 @@ namespace DiagTool {
 			// 
 			// tbSnifferBMSsetpoint
 			// 
-			this.tbSnifferBMSsetpoint.Location = new System.Drawing.Point(692, 22);
+			this.tbSnifferBMSsetpoint.Location = new System.Drawing.Point(702, 22);
 			this.tbSnifferBMSsetpoint.Name = "tbSnifferBMSsetpoint";
-			this.tbSnifferBMSsetpoint.Size = new System.Drawing.Size(85, 20);
+			this.tbSnifferBMSsetpoint.Size = new System.Drawing.Size(75, 20);
 			this.tbSnifferBMSsetpoint.TabIndex = 9;
 			// 
 			// label62
@@ -1867,9 +1867,9 @@ namespace DiagTool {
 			// 
 			// tbSnifferBMSstatus
 			// 
-			this.tbSnifferBMSstatus.Location = new System.Drawing.Point(847, 22);
+			this.tbSnifferBMSstatus.Location = new System.Drawing.Point(857, 22);
 			this.tbSnifferBMSstatus.Name = "tbSnifferBMSstatus";
-			this.tbSnifferBMSstatus.Size = new System.Drawing.Size(85, 20);
+			this.tbSnifferBMSstatus.Size = new System.Drawing.Size(75, 20);
 			this.tbSnifferBMSstatus.TabIndex = 11;
 			// 
 			// label15
@@ -1917,7 +1917,7 @@ namespace DiagTool {
 			this.calibrationGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.calibrationGridView.Location = new System.Drawing.Point(12, 12);
 			this.calibrationGridView.Name = "calibrationGridView";
-			this.calibrationGridView.Size = new System.Drawing.Size(640, 580);
+			this.calibrationGridView.Size = new System.Drawing.Size(630, 580);
 			this.calibrationGridView.TabIndex = 0;
 			this.calibrationGridView.SelectionChanged += new System.EventHandler(this.cmdBmsListChanged);
 			// 
@@ -2505,7 +2505,7 @@ namespace DiagTool {
 			this.groupBox18.Controls.Add(this.MetricsMatrix);
 			this.groupBox18.Location = new System.Drawing.Point(324, 12);
 			this.groupBox18.Name = "groupBox18";
-			this.groupBox18.Size = new System.Drawing.Size(632, 610);
+			this.groupBox18.Size = new System.Drawing.Size(632, 578);
 			this.groupBox18.TabIndex = 3;
 			this.groupBox18.TabStop = false;
 			this.groupBox18.Text = "Usage matrix";
@@ -2554,7 +2554,7 @@ namespace DiagTool {
 			// 
 			// btnToggleFormattingMetrics
 			// 
-			this.btnToggleFormattingMetrics.Location = new System.Drawing.Point(324, 630);
+			this.btnToggleFormattingMetrics.Location = new System.Drawing.Point(324, 598);
 			this.btnToggleFormattingMetrics.Name = "btnToggleFormattingMetrics";
 			this.btnToggleFormattingMetrics.Size = new System.Drawing.Size(180, 25);
 			this.btnToggleFormattingMetrics.TabIndex = 4;
