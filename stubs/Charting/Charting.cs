@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-    public enum SeriesChartType { Point, Line }
+    public enum SeriesChartType { Line }
 
     public enum AxisType { Primary, Secondary }
 
