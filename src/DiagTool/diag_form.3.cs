@@ -100,8 +100,7 @@ namespace DiagTool
         *********************************************************************/
         private void updateBattSerial()
         {
-            // The ASCII serial that transmitPresetChanged sends in bytes 8 to 18 of its frame.
-            tbSerial.Text = "HQ2023TESTR";
+            tbSerial.Text = Encoding.ASCII.GetString(presetFrame, 8, 11);
         }
         /********************************************************************
         * void calcCRC(byte[] buf, int len)
@@ -144,9 +143,11 @@ namespace DiagTool
         /********************************************************************
         * void transmitPresetChanged()
         *********************************************************************/
+        // The preset frame; bytes 8 to 18 hold the ASCII serial that updateBattSerial shows.
+        static readonly byte[] presetFrame = new byte[22] { 0xAA, 0x31, 0x01, 0x10, 0xa3, 0xE4, 0x00, 0x00, 0x48, 0x51, 0x32, 0x30, 0x32, 0x33, 0x54, 0x45, 0x53, 0x54, 0x52, 0x00, 0x00, 0x00 };
         private void transmitPresetChanged()
         {
-            byte[] buf = new byte[22] { 0xAA, 0x31, 0x01, 0x10, 0xa3, 0xE4, 0x00, 0x00, 0x48, 0x51, 0x32, 0x30, 0x32, 0x33, 0x54, 0x45, 0x53, 0x54, 0x52, 0x00, 0x00, 0x00 };
+            byte[] buf = (byte[])presetFrame.Clone();
             // calcCRC is given 21 as the length, while all 22 bytes (0x16) are sent.
             calcCRC(buf, 21);
             Console.ForegroundColor = ConsoleColor.DarkGray;
