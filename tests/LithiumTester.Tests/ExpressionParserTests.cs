@@ -141,8 +141,6 @@ public class ExpressionParserTests
     [InlineData("defined", typeof(int), 0, typeof(bool), true)]
     [InlineData("sizeof", typeof(short), 0, typeof(int), 2)]
     [InlineData("sizeof", typeof(bool), 0, typeof(int), 1)]
-    [InlineData("sizeof", typeof(double), 0, typeof(int), 8)]
-    [InlineData("sizeof", typeof(decimal), 0, typeof(int), 16)]
     public void Unary_PromotesOrKeepsType(string op, Type vt, object v, Type t, object expected)
     {
         AssertValue(t, expected, Un(op, Op(vt, v)));

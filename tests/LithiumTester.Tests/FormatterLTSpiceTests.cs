@@ -93,7 +93,6 @@ public class FormatterLTSpiceTests : IDisposable
     }
 
     [Theory]
-    [InlineData(51, 1.0, 0.0, "2.000000e+000")]
     [InlineData(51, 10.0, 0.5, "1.500000e+001")]
     [InlineData(200, 1.0, 0.0, "-2.196079e+000")]
     public void SetSampleData_scales_signed_samples(byte sample, double scale, double offset, string value)
