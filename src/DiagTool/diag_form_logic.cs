@@ -382,6 +382,7 @@ namespace DiagTool
 
         private void timer2_Tick(object sender, EventArgs e)
         {
+            handleWriteTimeout();
         }
 
         private void cmdTstRelease_Click(object sender, EventArgs e)

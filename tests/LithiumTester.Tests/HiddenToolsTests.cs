@@ -171,6 +171,24 @@ public class HiddenToolsTests
         });
     }
 
+    [Fact]
+    public void UnansweredWriteTimesOut()
+    {
+        OnPort((h, port) =>
+        {
+            Timer timer2 = h.Get<Timer>("timer2");
+            Click(h, "button2");
+            Assert.True(timer2.Enabled);
+            for (int i = 0; i < 50 && timer2.Enabled; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.False(timer2.Enabled);
+            Assert.Equal(255, h.Get<int>("vregSequence"));
+        });
+    }
+
     /// <summary>One instance of a metrics file: 13 "name: value" lines, then 20 matrix lines of five
     /// rows each (blank lines between), 40 lines in all. Matrix row r, band j holds n * 90061 + 4r + j.</summary>
     static string[] Instance(int n) =>
