@@ -77,9 +77,9 @@ namespace ExpressionParser
             if (type1 == typeof(ulong) || type2 == typeof(ulong))
                 return OperandHelper.CreateOperand("Result", typeof(ulong));
 
-            // A long paired with a uint gives ulong rather than long.
+            // A long paired with a uint gives long, which holds every uint.
             if (type1 == typeof(long) && type2 == typeof(uint) || type1 == typeof(uint) && type2 == typeof(long))
-                return OperandHelper.CreateOperand("Result", typeof(ulong));
+                return OperandHelper.CreateOperand("Result", typeof(long));
             if (type1 == typeof(long) || type2 == typeof(long))
                 return OperandHelper.CreateOperand("Result", typeof(long));
             if (type1 == typeof(uint) || type2 == typeof(uint))
