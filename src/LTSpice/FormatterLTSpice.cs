@@ -151,247 +151,252 @@ namespace LTSpice
             m_fileName = fileName;
             FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             StreamReader sr = new StreamReader(fs);
-
-            if (!sr.EndOfStream)
+            try
             {
-                do
+                if (!sr.EndOfStream)
                 {
-                    line = sr.ReadLine();
-                    // This counts the bytes consumed so far so the binary data can be found later.
-                    // It assumes single-byte characters and a single "\n" line end, which is what
-                    // WriteRaw produces. For example, "Title: x" adds 9 bytes. After the loop
-                    // breaks on "Binary:", the sum is the offset of the first data byte.
-                    positionBinaryData += (line.Length + 1);
-                    if (line.StartsWith("Title:"))
+                    do
                     {
-                        // Removing 7 characters drops "Title: " including the trailing space.
-                        rawTitle = line.Remove(0, 7);
-                    }
-                    else if (line.StartsWith("Date:"))
+                        line = sr.ReadLine();
+                        // This counts the bytes consumed so far so the binary data can be found later.
+                        // It assumes single-byte characters and a single "\n" line end, which is what
+                        // WriteRaw produces. For example, "Title: x" adds 9 bytes. After the loop
+                        // breaks on "Binary:", the sum is the offset of the first data byte.
+                        positionBinaryData += (line.Length + 1);
+                        if (line.StartsWith("Title:"))
+                        {
+                            // Removing 7 characters drops "Title: " including the trailing space.
+                            rawTitle = line.Remove(0, 7);
+                        }
+                        else if (line.StartsWith("Date:"))
+                        {
+                            // The format must match the one WriteRaw, GetReport and GetInstanceName
+                            // write, or the round trip throws FormatException.
+                            DateTime dt = DateTime.ParseExact(line.Remove(0, 6), "ddd MMM dd HH:mm:ss yyyy", culture);
+                            rawDate = dt;
+                        }
+                        else if (line.StartsWith("Plotname:"))
+                        {
+                            if (line.Contains("Transient Analysis"))
+                            {
+                                rawPlottype = PlotType.Transient_Analysis;
+                            }
+                            else if (line.Contains("AC Analysis"))
+                            {
+                                rawPlottype = PlotType.AC_Analysis;
+                            }
+                            else if (line.Contains("DC Transfer Characteristic"))
+                            {
+                                rawPlottype = PlotType.DC_transfer_characteristic;
+                            }
+                            else if (line.Contains("Operating Point"))
+                            {
+                                rawPlottype = PlotType.Operating_Point;
+                            }
+                        }
+                        else if (line.StartsWith("Flags:"))
+                        {
+                            rawFlags = RawFlags.None;
+                            if (line.Contains("real"))
+                            {
+                                rawFlags |= RawFlags.Real;
+                            }
+                            if (line.Contains("complex"))
+                            {
+                                rawFlags |= RawFlags.Complex;
+                            }
+                            if (line.Contains("forward"))
+                            {
+                                rawFlags |= RawFlags.Forward;
+                            }
+                            if (line.Contains("reverse"))
+                            {
+                                rawFlags |= RawFlags.Reverse;
+                            }
+                            if (line.Contains("linear"))
+                            {
+                                rawFlags |= RawFlags.Linear;
+                            }
+                            if (line.Contains("log"))
+                            {
+                                rawFlags |= RawFlags.Log;
+                            }
+                            if (line.Contains("double"))
+                            {
+                                rawFlags |= RawFlags.Double;
+                            }
+                            if (line.Contains("stepped"))
+                            {
+                                rawFlags |= RawFlags.Stepped;
+                            }
+                            if (line.Contains("nocompression"))
+                            {
+                                rawFlags |= RawFlags.Nocompression;
+                            }
+                            if (line.Contains("fastaccess"))
+                            {
+                                rawFlags |= RawFlags.Fastaccess;
+                            }
+                        }
+                        else if (line.StartsWith("No. Variables:"))
+                        {
+                            string[] values = line.Split(charSep, StringSplitOptions.RemoveEmptyEntries);
+                            // Splitting on space and colon turns "No. Variables: 5" into "No.",
+                            // "Variables", "5", so the count is field 2. The same applies to "No.
+                            // Points:".
+                            ix = Convert.ToInt32(values[2]);
+                            // A count below 1 or above the file length cannot be valid.
+                            if (ix < 1 || ix > fs.Length)
+                            {
+                                fs.Close();
+                                throw new InvalidDataException("Invalid number of variables in raw file header.");
+                            }
+                            rawNumVariables = ix;
+                            rawVarNames = new string[ix];
+                            rawVarUnits = new string[ix];
+                        }
+                        else if (line.StartsWith("No. Points:"))
+                        {
+                            string[] values = line.Split(charSep, StringSplitOptions.RemoveEmptyEntries);
+                            rawNumPoints = Convert.ToInt32(values[2]);
+                        }
+                        else if (line.StartsWith("Offset:"))
+                        {
+                            string[] values = line.Split(charSep, StringSplitOptions.RemoveEmptyEntries);
+                            // "Offset: 0.0e+000" splits into "Offset", "0.0e+000", so the value is
+                            // field 1. It is parsed with the fixed culture so "." is the decimal
+                            // point.
+                            rawOffset = Convert.ToDouble(values[1], culture);
+                        }
+                        else if (line.StartsWith("Command:"))
+                        {
+                            // Removing 9 characters drops "Command: ".
+                            rawCommand = line.Remove(0, 9);
+                        }
+                        else if (line.StartsWith("Backannotation:"))
+                        {
+                            // Removing 16 characters drops "Backannotation: ".
+                            rawBackannotation = line.Remove(0, 16);
+                        }
+                        else if (line.StartsWith("Variables:"))
+                        {
+                            reading = true;
+                            ix = 0;
+                        }
+                        else if (line.StartsWith("Values:"))
+                        {
+                            // "Values:" or "Binary:" ends the header. For text data nothing more is
+                            // read, so only the header fields and allocated arrays result.
+                            rawFiletype = FileType.Ascii;
+                            break;
+                        }
+                        else if (line.StartsWith("Binary:"))
+                        {
+                            rawFiletype = FileType.Binary;
+                            break;
+                        }
+                        // variables are read while reading is set, reaching numvariables clears the flag
+                        else if (reading)
+                        {
+                            // A colon belongs to a name such as "Ix(u1:OUT)", so it does not split here.
+                            string[] values = line.Split(new char[] { ' ', ',', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                            // A variable line such as "\t0\ttime\ts" yields exactly three fields:
+                            // number, name, unit. Any other shape, or a full array, ends variable
+                            // reading.
+                            if (values.Length == 3 && rawVarNames != null && ix < rawVarNames.Length && ix < rawVarUnits.Length)
+                            {
+                                rawVarNames[ix] = values[1];
+                                rawVarUnits[ix] = values[2];
+                                ix++;
+                            }
+                            else
+                            {
+                                reading = false;
+                            }
+                            // Once as many variables as the header announced have been read, the
+                            // following lines are no longer taken as variables.
+                            if (ix == rawNumVariables && reading)
+                            {
+                                reading = false;
+                            }
+                        }
+                    } while (!sr.EndOfStream);
+                }
+                // every value of every point occupies at least one byte of the file
+                if (rawNumVariables < 1 || rawNumPoints < 0 || (long)rawNumPoints * rawNumVariables > fs.Length)
+                {
+                    fs.Close();
+                    throw new InvalidDataException("Number of points and variables in raw file header does not match the file size.");
+                }
+                // prepare return data
+                rawDataIndex = new double[rawNumPoints];
+                if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Real)) != 0)
+                {
+                    // Variable 0 is the index column held in rawDataIndex, so only rawNumVariables − 1
+                    // data columns are allocated. With 5 variables that is 4 columns.
+                    rawDataReal = new float[(rawNumVariables - 1)][];
+                    for (int x = 0; x < (rawNumVariables - 1); x++)
                     {
-                        // The format must match the one WriteRaw, GetReport and GetInstanceName
-                        // write, or the round trip throws FormatException.
-                        DateTime dt = DateTime.ParseExact(line.Remove(0, 6), "ddd MMM dd HH:mm:ss yyyy", culture);
-                        rawDate = dt;
+                        rawDataReal[x] = new float[rawNumPoints];
                     }
-                    else if (line.StartsWith("Plotname:"))
+                }
+                if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Complex)) != 0)
+                {
+                    rawDataComplex = new Complex[(rawNumVariables - 1)][];
+                    for (int x = 0; x < (rawNumVariables - 1); x++)
                     {
-                        if (line.Contains("Transient Analysis"))
-                        {
-                            rawPlottype = PlotType.Transient_Analysis;
-                        }
-                        else if (line.Contains("AC Analysis"))
-                        {
-                            rawPlottype = PlotType.AC_Analysis;
-                        }
-                        else if (line.Contains("DC Transfer Characteristic"))
-                        {
-                            rawPlottype = PlotType.DC_transfer_characteristic;
-                        }
-                        else if (line.Contains("Operating Point"))
-                        {
-                            rawPlottype = PlotType.Operating_Point;
-                        }
+                        rawDataComplex[x] = new Complex[rawNumPoints];
                     }
-                    else if (line.StartsWith("Flags:"))
+                }
+                if (rawFiletype == FileType.Binary)
+                {
+                    BinaryReader br = new BinaryReader(fs);
+                    // The StreamReader reads ahead in blocks, so the stream position is past the
+                    // header. An explicit seek to the counted offset is needed before reading binary
+                    // data.
+                    br.BaseStream.Seek(Convert.ToInt64(positionBinaryData), SeekOrigin.Begin);
+                    // Points are read only when fastaccess is not set. Otherwise the arrays stay
+                    // zero-filled.
+                    if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Fastaccess)) == 0)
                     {
-                        rawFlags = RawFlags.None;
-                        if (line.Contains("real"))
+                        if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Real)) != 0)
                         {
-                            rawFlags |= RawFlags.Real;
+                            for (int y = 0; y < rawNumPoints; y++)
+                            {
+                                // The real layout is, per point, one 8-byte double for the index
+                                // followed by one 4-byte float per other variable. With 5 variables
+                                // that is 8 + 4·4 = 24 bytes per point.
+                                rawDataIndex[y] = br.ReadDouble();
+                                for (int x = 0; x < (rawNumVariables - 1); x++)
+                                {
+                                    rawDataReal[x][y] = br.ReadSingle();
+                                }
+                            }
                         }
-                        if (line.Contains("complex"))
+                        else if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Complex)) != 0)
                         {
-                            rawFlags |= RawFlags.Complex;
-                        }
-                        if (line.Contains("forward"))
-                        {
-                            rawFlags |= RawFlags.Forward;
-                        }
-                        if (line.Contains("reverse"))
-                        {
-                            rawFlags |= RawFlags.Reverse;
-                        }
-                        if (line.Contains("linear"))
-                        {
-                            rawFlags |= RawFlags.Linear;
-                        }
-                        if (line.Contains("log"))
-                        {
-                            rawFlags |= RawFlags.Log;
-                        }
-                        if (line.Contains("double"))
-                        {
-                            rawFlags |= RawFlags.Double;
-                        }
-                        if (line.Contains("stepped"))
-                        {
-                            rawFlags |= RawFlags.Stepped;
-                        }
-                        if (line.Contains("nocompression"))
-                        {
-                            rawFlags |= RawFlags.Nocompression;
-                        }
-                        if (line.Contains("fastaccess"))
-                        {
-                            rawFlags |= RawFlags.Fastaccess;
+                            for (int y = 0; y < rawNumPoints; y++)
+                            {
+                                rawDataIndex[y] = br.ReadDouble();
+                                // In the complex layout the index is also stored as a real/imaginary
+                                // pair of doubles. The imaginary half is read and discarded to stay
+                                // aligned.
+                                br.ReadDouble();
+                                for (int x = 0; x < (rawNumVariables - 1); x++)
+                                {
+                                    rawDataComplex[x][y] = new Complex();
+                                    rawDataComplex[x][y].real = br.ReadDouble();
+                                    rawDataComplex[x][y].img = br.ReadDouble();
+                                }
+                            }
                         }
                     }
-                    else if (line.StartsWith("No. Variables:"))
-                    {
-                        string[] values = line.Split(charSep, StringSplitOptions.RemoveEmptyEntries);
-                        // Splitting on space and colon turns "No. Variables: 5" into "No.",
-                        // "Variables", "5", so the count is field 2. The same applies to "No.
-                        // Points:".
-                        ix = Convert.ToInt32(values[2]);
-                        // A count below 1 or above the file length cannot be valid. The stream is
-                        // closed before throwing because there is no using block.
-                        if (ix < 1 || ix > fs.Length)
-                        {
-                            fs.Close();
-                            throw new InvalidDataException("Invalid number of variables in raw file header.");
-                        }
-                        rawNumVariables = ix;
-                        rawVarNames = new string[ix];
-                        rawVarUnits = new string[ix];
-                    }
-                    else if (line.StartsWith("No. Points:"))
-                    {
-                        string[] values = line.Split(charSep, StringSplitOptions.RemoveEmptyEntries);
-                        rawNumPoints = Convert.ToInt32(values[2]);
-                    }
-                    else if (line.StartsWith("Offset:"))
-                    {
-                        string[] values = line.Split(charSep, StringSplitOptions.RemoveEmptyEntries);
-                        // "Offset: 0.0e+000" splits into "Offset", "0.0e+000", so the value is
-                        // field 1. It is parsed with the fixed culture so "." is the decimal
-                        // point.
-                        rawOffset = Convert.ToDouble(values[1], culture);
-                    }
-                    else if (line.StartsWith("Command:"))
-                    {
-                        // Removing 9 characters drops "Command: ".
-                        rawCommand = line.Remove(0, 9);
-                    }
-                    else if (line.StartsWith("Backannotation:"))
-                    {
-                        // Removing 16 characters drops "Backannotation: ".
-                        rawBackannotation = line.Remove(0, 16);
-                    }
-                    else if (line.StartsWith("Variables:"))
-                    {
-                        reading = true;
-                        ix = 0;
-                    }
-                    else if (line.StartsWith("Values:"))
-                    {
-                        // "Values:" or "Binary:" ends the header. For text data nothing more is
-                        // read, so only the header fields and allocated arrays result.
-                        rawFiletype = FileType.Ascii;
-                        break;
-                    }
-                    else if (line.StartsWith("Binary:"))
-                    {
-                        rawFiletype = FileType.Binary;
-                        break;
-                    }
-                    // variables are read while reading is set, reaching numvariables clears the flag
-                    else if (reading)
-                    {
-                        string[] values = line.Split(charSep, StringSplitOptions.RemoveEmptyEntries);
-                        // A variable line such as "\t0\ttime\ts" yields exactly three fields:
-                        // number, name, unit. Any other shape, or a full array, ends variable
-                        // reading.
-                        if (values.Length == 3 && rawVarNames != null && ix < rawVarNames.Length && ix < rawVarUnits.Length)
-                        {
-                            rawVarNames[ix] = values[1];
-                            rawVarUnits[ix] = values[2];
-                            ix++;
-                        }
-                        else
-                        {
-                            reading = false;
-                        }
-                        // Once as many variables as the header announced have been read, the
-                        // following lines are no longer taken as variables.
-                        if (ix == rawNumVariables && reading)
-                        {
-                            reading = false;
-                        }
-                    }
-                } while (!sr.EndOfStream);
+                }
             }
-            // every value of every point occupies at least one byte of the file
-            if (rawNumVariables < 1 || rawNumPoints < 0 || (long)rawNumPoints * rawNumVariables > fs.Length)
+            finally
             {
                 fs.Close();
-                throw new InvalidDataException("Number of points and variables in raw file header does not match the file size.");
             }
-            // prepare return data
-            rawDataIndex = new double[rawNumPoints];
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Real)) != 0)
-            {
-                // Variable 0 is the index column held in rawDataIndex, so only rawNumVariables − 1
-                // data columns are allocated. With 5 variables that is 4 columns.
-                rawDataReal = new float[(rawNumVariables - 1)][];
-                for (int x = 0; x < (rawNumVariables - 1); x++)
-                {
-                    rawDataReal[x] = new float[rawNumPoints];
-                }
-            }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Complex)) != 0)
-            {
-                rawDataComplex = new Complex[(rawNumVariables - 1)][];
-                for (int x = 0; x < (rawNumVariables - 1); x++)
-                {
-                    rawDataComplex[x] = new Complex[rawNumPoints];
-                }
-            }
-            if (rawFiletype == FileType.Binary)
-            {
-                BinaryReader br = new BinaryReader(fs);
-                // The StreamReader reads ahead in blocks, so the stream position is past the
-                // header. An explicit seek to the counted offset is needed before reading binary
-                // data.
-                br.BaseStream.Seek(Convert.ToInt64(positionBinaryData), SeekOrigin.Begin);
-                // Points are read only when fastaccess is not set. Otherwise the arrays stay
-                // zero-filled.
-                if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Fastaccess)) == 0)
-                {
-                    if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Real)) != 0)
-                    {
-                        for (int y = 0; y < rawNumPoints; y++)
-                        {
-                            // The real layout is, per point, one 8-byte double for the index
-                            // followed by one 4-byte float per other variable. With 5 variables
-                            // that is 8 + 4·4 = 24 bytes per point.
-                            rawDataIndex[y] = br.ReadDouble();
-                            for (int x = 0; x < (rawNumVariables - 1); x++)
-                            {
-                                rawDataReal[x][y] = br.ReadSingle();
-                            }
-                        }
-                    }
-                    else if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Complex)) != 0)
-                    {
-                        for (int y = 0; y < rawNumPoints; y++)
-                        {
-                            rawDataIndex[y] = br.ReadDouble();
-                            // In the complex layout the index is also stored as a real/imaginary
-                            // pair of doubles. The imaginary half is read and discarded to stay
-                            // aligned.
-                            br.ReadDouble();
-                            for (int x = 0; x < (rawNumVariables - 1); x++)
-                            {
-                                rawDataComplex[x][y] = new Complex();
-                                rawDataComplex[x][y].real = br.ReadDouble();
-                                rawDataComplex[x][y].img = br.ReadDouble();
-                            }
-                        }
-                    }
-                }
-            }
-            fs.Close();
             GC.KeepAlive(this);
         }
 
@@ -419,117 +424,122 @@ namespace LTSpice
             rawFiletype = FileType.Binary;
             FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             StreamReader sr = new StreamReader(fs);
-          
-            /* first scan for number of variables and points */
-            lineCount = 0;
-            if (!sr.EndOfStream)
+            try
             {
-                do
-                {	
-                    // analyze line, find number of variables and number of lines
-                    // field separator is SPACE,  TAB or comma
-                    values = sr.ReadLine().Split(charSep, StringSplitOptions.RemoveEmptyEntries);
-                    if (lineCount == 0)
-                    {
-                        ix = values.Length;
-                        rawNumVariables = ix;
-                        rawVarNames = new string[ix];
-                        rawVarUnits = new string[rawNumVariables];
-                        // A first field that begins with a digit means the file has no header
-                        // line, and names signal000, signal001 and so on are generated. Any other
-                        // first character, including a minus sign, makes the line a header.
-                        if (Char.IsNumber(values[0][0]))
-                        {	// data in first line found
-                            // default labling required  signal000
-                            found = false;
-                            // clear labels and units
-                            for (x = 0; x < rawNumVariables; x++)
-                            {
-                                rawVarNames[x] = "signal" + string.Format(culture, "{0:000}", x);
-                                rawVarUnits[x] = "unknown";
-                            }
-                        }
-                        else
+                /* first scan for number of variables and points */
+                lineCount = 0;
+                if (!sr.EndOfStream)
+                {
+                    do
+                    {	
+                        // analyze line, find number of variables and number of lines
+                        // field separator is SPACE,  TAB or comma
+                        values = sr.ReadLine().Split(charSep, StringSplitOptions.RemoveEmptyEntries);
+                        if (lineCount == 0)
                         {
-                            found = true;
-                            // assume header found
-                            for (x = 0; x < rawNumVariables; x++)
-                            {
-                                rawVarNames[x] = values[x];
-                                if (values[x].CompareTo("time") == 0)
+                            ix = values.Length;
+                            rawNumVariables = ix;
+                            rawVarNames = new string[ix];
+                            rawVarUnits = new string[rawNumVariables];
+                            // A first field that begins with a digit, a minus sign or a decimal point
+                            // means the file has no header line, and names signal000, signal001 and so
+                            // on are generated. Any other first character makes the line a header.
+                            if (Char.IsNumber(values[0][0]) || values[0][0] == '-' || values[0][0] == '.')
+                            {	// data in first line found
+                                // default labling required  signal000
+                                found = false;
+                                // clear labels and units
+                                for (x = 0; x < rawNumVariables; x++)
                                 {
-                                    rawVarUnits[x] = "time";
-                                }
-                                else if (values[x].CompareTo("frequency") == 0)
-                                {
-                                    rawVarUnits[x] = "frequency";
-                                }
-                                else if (values[x].StartsWith("V"))
-                                {
-                                    rawVarUnits[x] = "voltage";
-                                }
-                                else if (values[x].StartsWith("I"))
-                                {
-                                    rawVarUnits[x] = "current";
-                                }
-                                else if (values[x].StartsWith("P"))
-                                {
-                                    rawVarUnits[x] = "power";
-                                }
-                                else
-                                {
+                                    rawVarNames[x] = "signal" + string.Format(culture, "{0:000}", x);
                                     rawVarUnits[x] = "unknown";
                                 }
                             }
+                            else
+                            {
+                                found = true;
+                                // assume header found
+                                for (x = 0; x < rawNumVariables; x++)
+                                {
+                                    rawVarNames[x] = values[x];
+                                    if (values[x].CompareTo("time") == 0)
+                                    {
+                                        rawVarUnits[x] = "time";
+                                    }
+                                    else if (values[x].CompareTo("frequency") == 0)
+                                    {
+                                        rawVarUnits[x] = "frequency";
+                                    }
+                                    else if (values[x].StartsWith("V"))
+                                    {
+                                        rawVarUnits[x] = "voltage";
+                                    }
+                                    else if (values[x].StartsWith("I"))
+                                    {
+                                        rawVarUnits[x] = "current";
+                                    }
+                                    else if (values[x].StartsWith("P"))
+                                    {
+                                        rawVarUnits[x] = "power";
+                                    }
+                                    else
+                                    {
+                                        rawVarUnits[x] = "unknown";
+                                    }
+                                }
+                            }
+                            /* we did not know size of variables in advance, build arrays now */
                         }
-                        /* we did not know size of variables in advance, build arrays now */
-                    }
-                    lineCount++;
-                } while (!sr.EndOfStream);
-            }
-            rawNumPoints = lineCount;
-            if (found)
-            {
-                // The header line was counted as a line but holds no point.
-                rawNumPoints = lineCount -1;
-            }
-            /* we now know number of points and number of variables */
-            /* we now allocate memory                               */
-            rawDataIndex = new double[rawNumPoints];
-            rawDataReal = new float[(rawNumVariables-1)][];
-            for (x = 0; x < (rawNumVariables-1); x++)
-            {
-                rawDataReal[x] = new float[rawNumPoints];
-            }    
-
-            /* fill index and data buffers during second time scan of file */
-            fs.Seek(0, SeekOrigin.Begin);
-            if (found)
-            {   // skip header
-                // The header line is skipped so the index array starts at the first data row.
-                sr.ReadLine();
-            }
-            ix = 0;
-            if (!sr.EndOfStream)
-            {
-                do
+                        lineCount++;
+                    } while (!sr.EndOfStream);
+                }
+                rawNumPoints = lineCount;
+                if (found)
                 {
-                    // analyze line, find number of variables and number of lines
-                    // field separator is SPACE,  TAB or comma
-                    values = sr.ReadLine().Split(charSep, StringSplitOptions.RemoveEmptyEntries);
-                    // Every data row must have at least as many fields as the first line. Parsing
-                    // uses the fixed culture, so "," never acts as a decimal separator; "," is
-                    // already treated as a field separator above.
-                    rawDataIndex[ix] = (Convert.ToDouble(values[0], culture));
-                    for (x = 0; x < (rawNumVariables-1); x++)
+                    // The header line was counted as a line but holds no point.
+                    rawNumPoints = lineCount -1;
+                }
+                /* we now know number of points and number of variables */
+                /* we now allocate memory                               */
+                rawDataIndex = new double[rawNumPoints];
+                rawDataReal = new float[(rawNumVariables-1)][];
+                for (x = 0; x < (rawNumVariables-1); x++)
+                {
+                    rawDataReal[x] = new float[rawNumPoints];
+                }    
+
+                /* fill index and data buffers during second time scan of file */
+                fs.Seek(0, SeekOrigin.Begin);
+                if (found)
+                {   // skip header
+                    // The header line is skipped so the index array starts at the first data row.
+                    sr.ReadLine();
+                }
+                ix = 0;
+                if (!sr.EndOfStream)
+                {
+                    do
                     {
-                        float number = Convert.ToSingle(values[x+1], culture);
-                        rawDataReal[x][ix] = number;
-                    }
-                    ix++;
-                } while (!sr.EndOfStream);
+                        // analyze line, find number of variables and number of lines
+                        // field separator is SPACE,  TAB or comma
+                        values = sr.ReadLine().Split(charSep, StringSplitOptions.RemoveEmptyEntries);
+                        // Every data row must have at least as many fields as the first line. Parsing
+                        // uses the fixed culture, so "," never acts as a decimal separator; "," is
+                        // already treated as a field separator above.
+                        rawDataIndex[ix] = (Convert.ToDouble(values[0], culture));
+                        for (x = 0; x < (rawNumVariables-1); x++)
+                        {
+                            float number = Convert.ToSingle(values[x+1], culture);
+                            rawDataReal[x][ix] = number;
+                        }
+                        ix++;
+                    } while (!sr.EndOfStream);
+                }
             }
-            fs.Close();
+            finally
+            {
+                fs.Close();
+            }
             GC.KeepAlive(this);
         }
 
@@ -708,10 +718,9 @@ namespace LTSpice
                     sr.Write( string.Format(culture, "{0:e6}", rawDataIndex[y]));
                     for (x = 0; x < rawNumVariables-1; x++)
                     {
-                        // The real part is converted with the default ToString, not the fixed
-                        // culture. Applying "{0:e6}" to the resulting string leaves it unchanged,
-                        // so each cell reads "real,imag".
-                        string text = rawDataComplex[x][y].real + "," + string.Format(culture, "{0:e6}", rawDataComplex[x][y].img);
+                        // Both parts use the fixed culture. Applying "{0:e6}" to the resulting
+                        // string leaves it unchanged, so each cell reads "real,imag".
+                        string text = string.Format(culture, "{0:e6}", rawDataComplex[x][y].real) + "," + string.Format(culture, "{0:e6}", rawDataComplex[x][y].img);
                         sr.Write("\t" + string.Format(culture, "{0:e6}", text));    
                     }
                     sr.WriteLine();

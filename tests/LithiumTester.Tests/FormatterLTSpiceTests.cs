@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms.DataVisualization.Charting;
 using LTSpice;
 using Xunit;
@@ -38,18 +40,23 @@ public class FormatterLTSpiceTests : IDisposable
         lt.ReadRaw(F("a.raw"));
         lt.WriteRaw(F("b.raw"));
         Assert.Equal(ms.ToArray(), File.ReadAllBytes(F("b.raw")));
+        CultureInfo current = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try { lt.WriteText(F("c.txt")); }
+        finally { Thread.CurrentThread.CurrentCulture = current; }
+        Assert.Equal("0.000000e+000\t1.500000e+000" + (complex ? ",-2.500000e-001" : ""), File.ReadAllLines(F("c.txt"))[1]);
     }
 
     [Fact]
     public void ReadRaw_reads_a_text_header()
     {
-        File.WriteAllText(F("t.raw"), Header("real forward", "Values:") + "0\t0.0\n\t1.5\n1\t1e-3\n\t2.5\n");
+        File.WriteAllText(F("t.raw"), Header("real forward", "Values:").Replace("V(a)", "Ix(u1:OUT)") + "0\t0.0\n\t1.5\n1\t1e-3\n\t2.5\n");
         var lt = new FormatterLTSpice();
         lt.ReadRaw(F("t.raw"));
         string nl = Environment.NewLine;
         Assert.Equal("Title: T" + nl + "Date: Wed Dec 22 16:38:38 2010" + nl + "Plotname: Transient Analysis" + nl
             + "Flags: real forward" + nl + "No. Variables: 2" + nl + "No. Points: 2" + nl + "Offset: 0.000000e+000" + nl
-            + "Command: C" + nl + "Variables:" + nl + "\t0\ttime\ttime" + nl + "\t1\tV(a)\tvoltage" + nl, lt.GetReport());
+            + "Command: C" + nl + "Variables:" + nl + "\t0\ttime\ttime" + nl + "\t1\tIx(u1:OUT)\tvoltage" + nl, lt.GetReport());
     }
 
     [Theory]
