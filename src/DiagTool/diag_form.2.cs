@@ -82,7 +82,8 @@ namespace DiagTool
             // The row count is fixed at 256 and the user cannot add rows. Any code indexing rows
             // must stay within 0..255.
             batteryTesterGridView.RowCount = 256;
-            for (int col = 0; col <= 10; col++)
+            // Column 0, the selection checkbox, stays editable.
+            for (int col = 1; col <= 10; col++)
             {
                 batteryTesterGridView.Columns[col].ReadOnly = true;
             }
@@ -127,7 +128,7 @@ namespace DiagTool
             }
             dataSnifferGridView.Rows.Clear();
             dataSnifferGridView.RowCount = 256;
-            for (int col = 0; col <= 10; col++)
+            for (int col = 1; col <= 10; col++)
             {
                 dataSnifferGridView.Columns[col].ReadOnly = true;
             }
@@ -439,7 +440,6 @@ namespace DiagTool
                     Globals.nrOfInstances++;
                 }
             }
-            Globals.nrOfInstances = 4;
             DataGridViewRow currRow = batteryTesterGridView.Rows[0];
             // Instance numbering starts at 1. Display selection and file state are reset before
             // the first request, so stale data is not shown.

@@ -636,8 +636,9 @@ namespace DiagTool
                 {
                     // The frame is ':' plus one command digit, two hex digits per data byte and
                     // two checksum digits, so the length is 2n+4. For example, a 10-character line
-                    // gives n = 3 and size = 2, and bytes then holds indexes 0 through 2.
-                    byte size = (byte)(((item.Length - 4) / 2) - 1);
+                    // gives n = 3 and size = 2, and bytes then holds indexes 0 through 2. A line with
+                    // no data byte gives size = -1, so no data is decoded.
+                    int size = ((item.Length - 4) / 2) - 1;
 
                     byte[] bytes = new byte[size + 1];
 
@@ -758,10 +759,11 @@ namespace DiagTool
                     {
                         case (char)1:                 /* Ping */
                             {
-                                // A Ping reply counts only as the answer to command 4. That lets
+                                // A Ping reply counts only as the answer to command 4, and only
+                                // with the two ID bytes. That lets
                                 // handleQueue's end-of-list 4 restart the walk through activeQuery
                                 // while the device ID is refreshed.
-                                if (hexLastRequest == (char)4)      /*UP*/
+                                if (hexLastRequest == (char)4 && size >= 1)      /*UP*/
                                 {
                                     /* Accumulate device ID */
                                     ushort id = (ushort)(bytes[1] * 256 + bytes[0]);

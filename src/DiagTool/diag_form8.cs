@@ -24,103 +24,108 @@ namespace DiagTool
             {
                 // Open the selected file and take the title info
                 StreamReader openFile = new StreamReader(Globals.selectedMetricsFileToDisplay);
-
-                // Read out title containing nr of instanes
-                string titleLine = openFile.ReadLine();
-                // The title line must look like "label: N". The text after the colon becomes the
-                // instance count, and a missing colon or a non-integer there throws.
-                Globals.selectedMetricsFileNrOfInstances = Convert.ToInt32(titleLine.Split(new char[] { ':' })[1].Trim());
-                // Read out the black space
-                openFile.ReadLine();
-
-                // Read out lines until next instance of data
-                for (int i = 0; i < (Globals.selectedMetricInstanceToDisplay * 40 - 40); i++)
+                try
                 {
-                    // Each instance takes exactly 40 lines, and instances are numbered from 1.
-                    // Instance 1 skips nothing, and instance 3 skips 80 lines. Any change to the
-                    // block size must also change this 40.
+                    // Read out title containing nr of instanes
+                    string titleLine = openFile.ReadLine();
+                    // The title line must look like "label: N". The text after the colon becomes the
+                    // instance count, and a missing colon or a non-integer there throws.
+                    Globals.selectedMetricsFileNrOfInstances = Convert.ToInt32(titleLine.Split(new char[] { ':' })[1].Trim());
+                    // Read out the black space
                     openFile.ReadLine();
-                }
 
-                // Lifespan
-                tbLifeSpan.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-
-                // Cycles before EOL
-                tbCyclesBeforeEOL.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-
-                // Current distributions
-                tbIR100_110.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                // Each field line is "name: value", and only the text between the first and second
-                // colon is shown. The field order must match the file exactly, because each box
-                // simply takes the next line.
-                tbIR110_120.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                tbIR120_130.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                tbIR130_150.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                tbIR150_175.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                tbIR175_200.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                tbIR200_225.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                tbIROver225.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-
-                // Seconds in undervoltage
-                tbSecsInUndervoltage.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                // These three lines follow the eight current bands, so any new field must be
-                // inserted at the same place in the file.
-                tbSecsInOvervoltage.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                tbSecsInSub01C.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-
-                // The flag is set before the matrix is filled so the paint handler draws data on
-                // its next pass.
-                Globals.MatrixDataContainsActualData = true;
-                // display the actual matrix
-                MetricsMatrix.SuspendLayout();
-
-                // Begin filling the data from actual numbers
-                for (int k = 0; k < 5; k++)
-                {
-                    // Twenty matrix lines are read, k from 0 to 4 and j from 0 to 3. Each one
-                    // fills column j for the rows k, k+5, k+10 and so on.
-                    for (int j = 0; j < 4; j++)
+                    // Read out lines until next instance of data
+                    for (int i = 0; i < (Globals.selectedMetricInstanceToDisplay * 40 - 40); i++)
                     {
-                        // Read a full line, split it into (int) (string) array and then place the ints into the right positions of Globals.MatrixData[i][j]
-                        string inputString = openFile.ReadLine();
-                        // Blank lines do not count as matrix lines. At end of file the line is
-                        // null, and that slot is skipped without changing the stored data.
-                        if (inputString != "" && inputString != null)
-                        {
-                            int[] tempArray;
-                            // Runs of spaces are collapsed so that alignment padding in the file
-                            // does not create empty entries.
-                            string[] stringArray = inputString.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                            tempArray = new int[stringArray.Length];
+                        // Each instance takes exactly 40 lines, and instances are numbered from 1.
+                        // Instance 1 skips nothing, and instance 3 skips 80 lines. Any change to the
+                        // block size must also change this 40.
+                        openFile.ReadLine();
+                    }
 
-                            for (int p = 0; p < stringArray.Length; p++)
-                            {
-                                tempArray[p] = Convert.ToInt32(stringArray[p]);
-                            }
+                    // Lifespan
+                    tbLifeSpan.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
 
-                            for (int y = 0; y < tempArray.Length; y++)
-                            {
-                                // The y-th number on a line goes to row k + 5y. For k=2, the third
-                                // number (y=2) lands in row 12. More than five numbers on a line
-                                // would index past the 25 rows the painter reads.
-                                Globals.MatrixData[k + y * 5][j] = tempArray[y];
-                            }
-                        }
-                        else if (inputString != null)
+                    // Cycles before EOL
+                    tbCyclesBeforeEOL.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+
+                    // Current distributions
+                    tbIR100_110.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    // Each field line is "name: value", and only the text between the first and second
+                    // colon is shown. The field order must match the file exactly, because each box
+                    // simply takes the next line.
+                    tbIR110_120.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbIR120_130.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbIR130_150.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbIR150_175.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbIR175_200.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbIR200_225.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbIROver225.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+
+                    // Seconds in undervoltage
+                    tbSecsInUndervoltage.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    // These three lines follow the eight current bands, so any new field must be
+                    // inserted at the same place in the file.
+                    tbSecsInOvervoltage.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbSecsInSub01C.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+
+                    // The flag is set before the matrix is filled so the paint handler draws data on
+                    // its next pass.
+                    Globals.MatrixDataContainsActualData = true;
+                    // display the actual matrix
+                    MetricsMatrix.SuspendLayout();
+
+                    // Begin filling the data from actual numbers
+                    for (int k = 0; k < 5; k++)
+                    {
+                        // Twenty matrix lines are read, k from 0 to 4 and j from 0 to 3. Each one
+                        // fills column j for the rows k, k+5, k+10 and so on.
+                        for (int j = 0; j < 4; j++)
                         {
-                            // Stepping j back makes the blank line retry the same column on the
-                            // next read.
-                            j--;
+                            // Read a full line, split it into (int) (string) array and then place the ints into the right positions of Globals.MatrixData[i][j]
+                            string inputString = openFile.ReadLine();
+                            // Blank lines do not count as matrix lines. At end of file the line is
+                            // null, and that slot is skipped without changing the stored data.
+                            if (inputString != "" && inputString != null)
+                            {
+                                int[] tempArray;
+                                // Runs of spaces are collapsed so that alignment padding in the file
+                                // does not create empty entries.
+                                string[] stringArray = inputString.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                                tempArray = new int[stringArray.Length];
+
+                                for (int p = 0; p < stringArray.Length; p++)
+                                {
+                                    tempArray[p] = Convert.ToInt32(stringArray[p]);
+                                }
+
+                                for (int y = 0; y < tempArray.Length; y++)
+                                {
+                                    // The y-th number on a line goes to row k + 5y. For k=2, the third
+                                    // number (y=2) lands in row 12. More than five numbers on a line
+                                    // would index past the 25 rows the painter reads.
+                                    Globals.MatrixData[k + y * 5][j] = tempArray[y];
+                                }
+                            }
+                            else if (inputString != null)
+                            {
+                                // Stepping j back makes the blank line retry the same column on the
+                                // next read.
+                                j--;
+                            }
                         }
                     }
+                    // Invalidate forces a repaint so the painter shows the new MatrixData.
+                    MetricsMatrix.ResumeLayout(true);
+                    MetricsMatrix.Invalidate();
+                    // Set the instance from the current line
+                    label143.Text = "Instance: " + Convert.ToString(Globals.selectedMetricInstanceToDisplay);
                 }
-                // Invalidate forces a repaint so the painter shows the new MatrixData.
-                MetricsMatrix.ResumeLayout(true);
-                MetricsMatrix.Invalidate();
-                // Set the instance from the current line
-                label143.Text = "Instance: " + Convert.ToString(Globals.selectedMetricInstanceToDisplay);
-                // Close stream
-                openFile.Dispose();
+                finally
+                {
+                    // Close stream
+                    openFile.Dispose();
+                }
                 GC.KeepAlive(this);
             }
         }
@@ -175,6 +180,7 @@ namespace DiagTool
                 }
                 gp.DrawLine(blackPen, 0, totalRowPositionInPixels, MetricsMatrix.Width, totalRowPositionInPixels);
             }
+            blackPen.Dispose();
 
 
             if (Globals.MatrixDataContainsActualData == MatrixDataContainsActualData)
@@ -247,6 +253,8 @@ namespace DiagTool
                         gp.DrawString(dataToOutputInCell, this.Font, DrawBrush, tempRectangleF2, DiagnosticToolStringFormatmetrics);
                     }
                 }
+                DrawBrush.Dispose();
+                DiagnosticToolStringFormatmetrics.Dispose();
             }
             GC.KeepAlive(this);
         }

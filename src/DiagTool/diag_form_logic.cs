@@ -499,6 +499,10 @@ namespace DiagTool
                           }
                     }
                 }
+                // Either separator is a decimal point; a text such as "1.2.3" or "." is refused.
+                double measured = 0;
+                if (state && !double.TryParse(txtVoltageMeas.Text.Replace(',', '.'), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out measured))
+                    state = false;
                 
                 if (state == false)
                 {
@@ -509,7 +513,7 @@ namespace DiagTool
                 {
                     Color c2 = System.Drawing.Color.Black;
                     txtVoltageMeas.ForeColor = c2;
-                    float voltage = (float)( Convert.ToDouble(txtVoltageMeas.Text)*1000);
+                    float voltage = (float)(measured*1000);
                     // Values of 65.536 V and above wrap in the ushort cast, so only the low 16
                     // bits of the millivolt value reach the frame. Example: "12.345" becomes 12345
                     // mV, which is bytes 0x39 and 0x30.
@@ -780,7 +784,8 @@ namespace DiagTool
                 {
                     System.Console.ForegroundColor = ConsoleColor.DarkGray;
                     System.Console.WriteLine("");
-                    System.Console.Write("WRITE FLASH BLOCK ", ConsoleColor.Red);
+                    System.Console.ForegroundColor = ConsoleColor.Red;
+                    System.Console.Write("WRITE FLASH BLOCK ");
                     System.Console.Write(Module1.go);
                     System.Console.WriteLine("");
                     System.Console.ResetColor();
@@ -790,10 +795,9 @@ namespace DiagTool
                     int index = Module1.go;
                     Module1.go = Module1.go + 1;
                     sendDataImageBlock(index);
-                    // Integer division runs first. With gc = 30 blocks, 100 / 30 = 3, so the
-                    // display tops out at 90% before the final 100% line. A gc above 100 always
-                    // shows 0%, and a gc of 0 throws.
-                    int progressValue = (100 / Module1.gc) * Module1.go;
+                    // Multiplying first keeps the percentage exact to the whole per cent: with gc =
+                    // 30 blocks, block 15 shows 50%. A gc of 0 throws.
+                    int progressValue = 100 * Module1.go / Module1.gc;
                     updaterLog("Start Update..."+Convert.ToString(progressValue)+"%", false);
                 }
                 else

@@ -346,20 +346,26 @@ namespace DiagTool
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 // Only the extension picks the writer, compared in lower case. Any other extension
-                // writes nothing, and the export results are not checked.
+                // writes nothing, and a failed export is reported.
+                bool exported = true;
                 if (Path.GetExtension(saveFileDialog1.FileName).ToLower().CompareTo(".raw") == 0)
                 {
-                    ExportRaw(saveFileDialog1.FileName);
+                    exported = ExportRaw(saveFileDialog1.FileName);
                 }
 
                 if (Path.GetExtension(saveFileDialog1.FileName).ToLower().CompareTo(".txt") == 0)
                 {
-                    ExportText(saveFileDialog1.FileName);
+                    exported = ExportText(saveFileDialog1.FileName);
                 }
 
                 if (Path.GetExtension(saveFileDialog1.FileName).ToLower().CompareTo(".csv") == 0)
                 {
-                    ExportCsv(saveFileDialog1.FileName);
+                    exported = ExportCsv(saveFileDialog1.FileName);
+                }
+
+                if (!exported)
+                {
+                    MessageBox.Show("Unable to export to " + saveFileDialog1.FileName, "Export");
                 }
             }
         }

@@ -46,6 +46,9 @@ public class HiddenToolsTests
             h.Get<TextBox>("txtVoltageMeas").Text = "12.345";
             Click(h, "cmdCalVoltage");
             Assert.Equal(Frame(17, 3, 0x39, 0x30, 1, 0xF1), port.BmsFrame(26));   // 12345 mV
+            h.Get<TextBox>("txtVoltageMeas").Text = "12,345";   // a decimal comma reads the same
+            Click(h, "cmdCalVoltage");
+            Assert.Equal(Frame(17, 3, 0x39, 0x30, 1, 0xF1), port.BmsFrame(26));
             TextBox current = h.Get<TextBox>("txtCurrentHighMeas");
             current.Text = "12.34";   // cut to tenths of an ampere
             Click(h, "cmdCalHighCurrent");
@@ -87,6 +90,8 @@ public class HiddenToolsTests
             Click(h, "cmdSaveCal");
             grid.CurrentCell = grid.Rows[0].Cells[1];
             voltage.Text = "12a";
+            Click(h, "cmdCalVoltage");
+            voltage.Text = "1.2.3";
             Click(h, "cmdCalVoltage");
             current.Text = "12.";
             Click(h, "cmdCalHighCurrent");
@@ -210,7 +215,11 @@ public class HiddenToolsTests
     {
         OnPort((h, port) =>
         {
+            DataGridView grid = h.Get<DataGridView>("batteryTesterGridView");
+            grid.Rows[0].Cells[1].Value = "1";
+            grid.Rows[1].Cells[1].Value = "2";
             Click(h, "button14");
+            Assert.Equal(2, Globals.nrOfInstances);
             Assert.Equal(new byte[] { 0xAA, 0x50, 0x01, 0x0D, 0x01, 4, 0, 4, 0, 4, 0, 4, 0, 4, 0, 4, 0, 0xF1, 0xCC }, port.BmsFrame(19));
             Assert.Equal("Fetching instance 1", h.Get<ListBox>("listBox4").Items.Cast<object>().Last());
             string file = Path.Combine(h.Dir, "metrics.txt");

@@ -46,6 +46,9 @@ public class RecordingTests
             foreach (string f in new[] { "RecordID", "Voltage", "Serial", "BootLoader" })
                 Field(h, f, "").Checked = true;
             var grid = h.Get<DataGridView>("batteryTesterGridView");
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            Assert.True(grid.BeginEdit(false));   // the user can tick the row's box
+            grid.CancelEdit();
             Fill(grid, 0, true);
             Fill(grid, 1, false);    // not selected
             Fill(grid, 2, "maybe");  // not a bool: counts as not selected
@@ -104,6 +107,9 @@ public class RecordingTests
             foreach (string f in new[] { "Current", "Temp", "Firmware", "ProdID" })
                 Field(h, f, "DataSniffer").Checked = true;
             var grid = h.Get<DataGridView>("dataSnifferGridView");
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            Assert.True(grid.BeginEdit(false));
+            grid.CancelEdit();
             Fill(grid, 0, false);
             Fill(grid, 1, true);
             Fill(h.Get<DataGridView>("batteryTesterGridView"), 0, true);  // the other grid is not recorded

@@ -80,6 +80,7 @@ public class SerialTests
             port.Connect(h);
             h.Call("SendHex", '\u0004', null);
             Assert.Equal(Encoding.ASCII.GetBytes("\0\0\0\0:451\n"), port.Read(9));
+            Assert.True((bool)h.Call("readerHex", ":154"));   // a ping reply with no data byte
 
             port.Send(":189A329");
             PumpUntil(() => false);
