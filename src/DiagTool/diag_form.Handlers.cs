@@ -33,7 +33,6 @@ public partial class diag_form : Form
             // so nothing is sent for this key press.
             if (!Module1.isInteger(((TextBox)sender).Text))
             {
-                GC.KeepAlive(this);
                 return;
             }
 
@@ -134,7 +133,6 @@ public partial class diag_form : Form
         {
             if (!Module1.isInteger(((TextBox)sender).Text))
             {
-                GC.KeepAlive(this);
                 return;
             }
             // The current trackbar uses the entered value directly, with no tenfold scaling as
@@ -348,7 +346,6 @@ public partial class diag_form : Form
     private void cbRecordingPreset_SelectedIndexChanged(object sender, EventArgs e)
     {
         updateRecordingPresetBatteryTester(cbRecordingPreset.SelectedIndex);
-        GC.KeepAlive(this);
     }
 
     private void numericUpDown1_ValueChanged(object sender, EventArgs e)
@@ -362,7 +359,6 @@ public partial class diag_form : Form
         numericUpDown1.Value = value;
         decimal value2 = numericUpDown1.Value;
         RecordingTimer.Interval = Convert.ToInt32(value2);
-        GC.KeepAlive(this);
     }
 
     private void btnRecordDataSniffer_Click(object sender, EventArgs e)
@@ -410,7 +406,6 @@ public partial class diag_form : Form
     private void CbEditAll_CheckedChanged(object sender, EventArgs e)
     {
         setEditAllCells(CbEditAll.Checked);
-        GC.KeepAlive(this);
     }
 
     private void checkBox1_CheckedChanged(object sender, EventArgs e)
@@ -442,7 +437,6 @@ public partial class diag_form : Form
         {
             e.Effect = DragDropEffects.Copy;
         }
-        GC.KeepAlive(this);
     }
 
     private void label16_Click(object sender, EventArgs e)
@@ -481,7 +475,6 @@ public partial class diag_form : Form
         {
             e.Effect = DragDropEffects.Copy;
         }
-        GC.KeepAlive(this);
     }
 
     private void button12_Click(object sender, EventArgs e)

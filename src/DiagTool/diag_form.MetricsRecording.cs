@@ -126,7 +126,6 @@ namespace DiagTool
                     // Close stream
                     openFile.Dispose();
                 }
-                GC.KeepAlive(this);
             }
         }
 
@@ -256,7 +255,6 @@ namespace DiagTool
                 DrawBrush.Dispose();
                 DiagnosticToolStringFormatmetrics.Dispose();
             }
-            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -277,10 +275,7 @@ namespace DiagTool
             int minutes = totalSeconds / 60;
 
 
-            string output = System.String.Format("{0}d{1}h{2}m{3}s", tempdays, temphours, minutes, totalSeconds - minutes * 60);
-
-            GC.KeepAlive(this);
-            return output;
+            return System.String.Format("{0}d{1}h{2}m{3}s", tempdays, temphours, minutes, totalSeconds - minutes * 60);
         }
 
         /// <summary>
@@ -293,7 +288,6 @@ namespace DiagTool
 
             // This causes the drawing of the metrics matrix
             MetricsMatrix.Invalidate();
-            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -306,7 +300,6 @@ namespace DiagTool
 
             if (!isElementInteger)
             {
-                GC.KeepAlive(this);
                 return;
             }
             // Limit batteries in parallel to 10
@@ -322,21 +315,18 @@ namespace DiagTool
 
             // The clamped value is written back so the entry box shows what will actually be sent.
             tbNumBat.Text = tbSentBMSInfoBattInParallel.Text;
-            GC.KeepAlive(this);
         }
 
         private void startBMSTimer()
         {
             // Start the interval timer for reoccuring read commands
             timerBMS.Start();
-            GC.KeepAlive(this);
         }
 
         private void resetMetricsDisplay()
         {
             // Clear the displayed metric instance
             label143.Text = "Instance: -";
-            GC.KeepAlive(this);
         }
 
         private void updateRecordingIDFile()
@@ -344,7 +334,6 @@ namespace DiagTool
             // The path is relative to the working directory, and the ID is stored as plain integer
             // text so that the create method below can read it back with Convert.ToInt32.
             File.WriteAllText("Recordings/recordingBatteryTesterIDMetadata.txt", Convert.ToString(Module1.RecordingUniqueID));
-            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -368,7 +357,6 @@ namespace DiagTool
             }
             btnRecord.Text = Module1.recording ? "Stop" : "Record";
             RecordingActiveLabel.Text = Module1.recording ? "Recording" : "Not recording";
-            GC.KeepAlive(this);
         }
 
         private void toggleRecordingDataSniffer()
@@ -387,13 +375,11 @@ namespace DiagTool
             }
             btnRecordDataSniffer.Text = Module1.recordingDataSniffer ? "Stop" : "Record";
             RecordingActiveLabelDataSniffer.Text = Module1.recordingDataSniffer ? "Recording" : "Not recording";
-            GC.KeepAlive(this);
         }
 
         private void updateRecordingIDFileDataSniffer()
         {
             File.WriteAllText("Recordings/recordingDataSnifferIDMetadata.txt", Convert.ToString(Module1.RecordingUniqueIDDataSniffer));
-            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -505,7 +491,6 @@ namespace DiagTool
             // 4 Nr of Batts in Parallel
             label39.Visible = false;
             tbSentBMSInfoBattInParallel.Visible = false;
-            GC.KeepAlive(this);
         }
 
         private void addItemToMetricsConsoleListBox(string item)
@@ -513,8 +498,6 @@ namespace DiagTool
             listBox4.Items.Add(item);
             // Scrolls so the newest item stays visible.
             listBox4.TopIndex = listBox4.Items.Count - 1;  // list view visibility logic
-
-            GC.KeepAlive(this);
         }
 
         private void RecordingToggleSelectionBatteryTester()
@@ -534,7 +517,6 @@ namespace DiagTool
                 // Column 0 holds each row's enable checkbox, and every row follows the toggle box.
                 batteryTesterGridView.Rows[j].Cells[0].Value = cbToggleSelection.Checked;
             }
-            GC.KeepAlive(this);
         }
 
         private void RecordingToggleSelectionDataSniffer()
@@ -549,7 +531,6 @@ namespace DiagTool
             {
                 dataSnifferGridView.Rows[j].Cells[0].Value = cbToggleSelectionDataSniffer.Checked;
             }
-            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -600,8 +581,6 @@ namespace DiagTool
                 cbBatteryTesterProdID.Checked = false;
                 cbBatteryTesterBootloader.Checked = false;
             }
-
-            GC.KeepAlive(this);
         }
 
         private void updateRecordingPresetDataSniffer(int index)
@@ -648,8 +627,6 @@ namespace DiagTool
                 cbBatteryTesterProdIDDataSniffer.Checked = false;
                 cbBatteryTesterBootloaderDataSniffer.Checked = false;
             }
-
-            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -674,7 +651,6 @@ namespace DiagTool
                     {
                         file.WriteLine("");
                         file.Close();
-                        GC.KeepAlive(this);
                         return;
                     }
 
@@ -779,7 +755,6 @@ namespace DiagTool
                 file.Close();
                 
             }
-            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -804,7 +779,6 @@ namespace DiagTool
                     {
                         fileData.WriteLine("");
                         fileData.Close();
-                        GC.KeepAlive(this);
                         return;
                     }
 
@@ -905,7 +879,6 @@ namespace DiagTool
                 fileData.Close();
 
             }
-            GC.KeepAlive(this);
         }
 
         private void refreshMetricsListview()
@@ -938,8 +911,6 @@ namespace DiagTool
                 Module1.RecordingUniqueIDDataSniffer = Convert.ToInt32(r.ReadLine());
                 r.Close();
             }
-
-            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -968,7 +939,6 @@ namespace DiagTool
                 Module1.RecordingUniqueID = Convert.ToInt32(r.ReadLine());
                 r.Close();
             }
-            GC.KeepAlive(this);
         }
     }
 }

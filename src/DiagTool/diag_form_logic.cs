@@ -154,8 +154,6 @@ namespace DiagTool
                 avgTemp = Convert.ToDouble((TempTrackbarCell1.Value + tempSum) * 0.0625) / 10;
                 tbSentBankAvgTemp.Text = Convert.ToString(avgTemp);
             }
-
-            GC.KeepAlive(this);
         }
 
         private void ScrollCurrentTrackbar(object sender, System.EventArgs e)
@@ -250,8 +248,6 @@ namespace DiagTool
                     this.Text += " - Idle";
                 }
             }
-
-            GC.KeepAlive(this);
         }
 
         private void cmdSwitchOff_Click(object sender, EventArgs e)
@@ -376,7 +372,6 @@ namespace DiagTool
                     timerBMS.Enabled = true;
 
                 }
-                GC.KeepAlive(this);
             }
         }
 
@@ -460,8 +455,6 @@ namespace DiagTool
             lockPortSelection = false;
             this.Text = textCaption;
             this.Text += " - Idle";
-
-            GC.KeepAlive(this);
         }
 
         private void chkRelayChanged(object sender, EventArgs e)
@@ -534,7 +527,6 @@ namespace DiagTool
                 txtVoltageMeas.Text = "measured voltage";
 
             }
-            GC.KeepAlive(this);
         }
 
         private void cmdCalHelp1_Click(object sender, EventArgs e)
@@ -649,7 +641,6 @@ namespace DiagTool
                 txtCurrentHighMeas.Text = "measured current";
 
             }
-            GC.KeepAlive(this);
         }
 
         private void cmdReadCalData(object sender, EventArgs e)
@@ -730,7 +721,6 @@ namespace DiagTool
 
                 fwtimer.Start();
                 fwtimer.Enabled = true;
-                GC.KeepAlive(this);
             }
         }
 
@@ -810,7 +800,6 @@ namespace DiagTool
                     Module1.ep = true;
                 }
             }
-            GC.KeepAlive(this);
         }
     
         /// <summary>

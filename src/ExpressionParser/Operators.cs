@@ -81,70 +81,47 @@ namespace ExpressionParser
 			// interface, the cast throws InvalidCastException rather than RPN_Exception.
 			if (m_szOperator=="++")
 			{
-				IOperand value=((IUnaryOperations)lhs).Increment();
-				// This keeps the operator object reachable until the operand call has returned.
-				GC.KeepAlive(this);
-				return(value);
+				return(((IUnaryOperations)lhs).Increment());
 			}
 			else if (m_szOperator=="--")
 			{
-				IOperand value=((IUnaryOperations)lhs).Decrement();
-				GC.KeepAlive(this);
-				return(value);
+				return(((IUnaryOperations)lhs).Decrement());
 			}
 			else if (m_szOperator=="+")
 			{
-				IOperand value=((IUnaryOperations)lhs).Positive();
-				GC.KeepAlive(this);
-				return(value);
+				return(((IUnaryOperations)lhs).Positive());
 			}
 			else if (m_szOperator=="&")
 			{
-				IOperand value=((IUnaryOperations)lhs).AddressOf();
-				GC.KeepAlive(this);
-				return(value);
+				return(((IUnaryOperations)lhs).AddressOf());
 			}
 			else if (m_szOperator=="*")
 			{
-				IOperand value=((IUnaryOperations)lhs).Dereference();
-				GC.KeepAlive(this);
-				return(value);
+				return(((IUnaryOperations)lhs).Dereference());
 			}
 			else if (m_szOperator=="!")
 			{
-				IOperand value=((IUnaryOperations)lhs).Not();
-				GC.KeepAlive(this);
-				return(value);
+				return(((IUnaryOperations)lhs).Not());
 			}
 			else if (m_szOperator=="~")
 			{
-				IOperand value=((IUnaryOperations)lhs).Complement();
-				GC.KeepAlive(this);
-				return(value);
+				return(((IUnaryOperations)lhs).Complement());
 			}
 			else if (m_szOperator=="-")
 			{
-				IOperand value=((IUnaryOperations)lhs).Negate();
-				GC.KeepAlive(this);
-				return(value);
+				return(((IUnaryOperations)lhs).Negate());
 			}
 			else if (m_szOperator=="defined")
 			{
-				IOperand value=((IUnaryOperations)lhs).IsDefined();
-				GC.KeepAlive(this);
-				return(value);
+				return(((IUnaryOperations)lhs).IsDefined());
 			}
 			else if (m_szOperator=="sizeof")
 			{
-				IOperand value=((IUnaryOperations)lhs).Sizeof();
-				GC.KeepAlive(this);
-				return(value);
+				return(((IUnaryOperations)lhs).Sizeof());
 			}
 			else if (OperatorHelper.IsTypecast(m_szOperator))
 			{
-				IOperand value=((IUnaryOperations)lhs).Typecast(OperatorHelper.GetSystemType(m_szOperator));
-				GC.KeepAlive(this);
-				return(value);
+				return(((IUnaryOperations)lhs).Typecast(OperatorHelper.GetSystemType(m_szOperator)));
 			}
 			else
 			{
@@ -168,63 +145,43 @@ namespace ExpressionParser
 				throw new RPN_Exception("Argument invalid in ArithmeticOperator->Eval - Invalid Expression : lhs");
 			if (m_szOperator=="+")
 			{
-				IOperand value=((IArithmeticOperations)lhs).Plus(rhs);
-				GC.KeepAlive(this);
-				return(value);
+				return(((IArithmeticOperations)lhs).Plus(rhs));
 			}
 			else if (m_szOperator=="-")
 			{
-				IOperand value=((IArithmeticOperations)lhs).Minus(rhs);
-				GC.KeepAlive(this);
-				return(value);
+				return(((IArithmeticOperations)lhs).Minus(rhs));
 			}
 			else if (m_szOperator=="*")
 			{
-				IOperand value=((IArithmeticOperations)lhs).Multiply(rhs);
-				GC.KeepAlive(this);
-				return(value);
+				return(((IArithmeticOperations)lhs).Multiply(rhs));
 			}
 			else if (m_szOperator=="/")
 			{
-				IOperand value=((IArithmeticOperations)lhs).Divide(rhs);
-				GC.KeepAlive(this);
-				return(value);
+				return(((IArithmeticOperations)lhs).Divide(rhs));
 			}
 			else if (m_szOperator=="%")
 			{
-				IOperand value=((IArithmeticOperations)lhs).Modulo(rhs);
-				GC.KeepAlive(this);
-				return(value);
+				return(((IArithmeticOperations)lhs).Modulo(rhs));
 			}
 			else if (m_szOperator=="<<")
 			{
-				IOperand value=((IArithmeticOperations)lhs).ShiftLeft(rhs);
-				GC.KeepAlive(this);
-				return(value);
+				return(((IArithmeticOperations)lhs).ShiftLeft(rhs));
 			}
 			else if (m_szOperator==">>")
 			{
-				IOperand value=((IArithmeticOperations)lhs).ShiftRight(rhs);
-				GC.KeepAlive(this);
-				return(value);
+				return(((IArithmeticOperations)lhs).ShiftRight(rhs));
 			}
 			else if (m_szOperator=="&")
 			{
-				IOperand value=((IArithmeticOperations)lhs).AND(rhs);
-				GC.KeepAlive(this);
-				return(value);
+				return(((IArithmeticOperations)lhs).AND(rhs));
 			}
 			else if (m_szOperator=="|")
 			{
-				IOperand value=((IArithmeticOperations)lhs).OR(rhs);
-				GC.KeepAlive(this);
-				return(value);
+				return(((IArithmeticOperations)lhs).OR(rhs));
 			}
 			else if (m_szOperator=="^")
 			{
-				IOperand value=((IArithmeticOperations)lhs).XOR(rhs);
-				GC.KeepAlive(this);
-				return(value);
+				return(((IArithmeticOperations)lhs).XOR(rhs));
 			}
 			else
 			{

@@ -43,10 +43,7 @@ namespace LTSpice
         #region sniffing
         public string GetInstanceName()
         {
-            string s = rawDate.ToString("ddd MMM dd HH:mm:ss yyyy", culture);
-            // Keeps the instance reachable until the field read above has completed.
-            GC.KeepAlive(this);
-            return s;
+            return rawDate.ToString("ddd MMM dd HH:mm:ss yyyy", culture);
         }
 
         public string GetFileName()
@@ -129,9 +126,7 @@ namespace LTSpice
                 report.Append("\t" + rawVarNames[i]);
                 report.AppendLine("\t" + rawVarUnits[i]);
             }
-            string s = report.ToString();
-            GC.KeepAlive(this);
-            return s;
+            return report.ToString();
         }
 
         public RawFlags GetFlags()
@@ -397,7 +392,6 @@ namespace LTSpice
             {
                 fs.Close();
             }
-            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -540,7 +534,6 @@ namespace LTSpice
             {
                 fs.Close();
             }
-            GC.KeepAlive(this);
         }
 
         public void WriteRaw(string fileName)
@@ -673,7 +666,6 @@ namespace LTSpice
                 }
             }
             fs.Close();
-            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -727,7 +719,6 @@ namespace LTSpice
                 }
             }
             sr.Close();
-            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -776,7 +767,6 @@ namespace LTSpice
                 }
             }
             streamWriter.Close();
-            GC.KeepAlive(this);
         }
         #endregion read/write
 
@@ -896,7 +886,6 @@ namespace LTSpice
                 // 15.0. Byte 200 becomes −56 and gives about −2.196 before offset and scale.
                 rawDataReal[id-1][x] = (float)((((double)((sbyte)data[x]) / 25.5) - Offset) * Scale);
             }
-    		GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -1092,7 +1081,6 @@ namespace LTSpice
                     }
                 }
             }
-            GC.KeepAlive(this);
             return true;
         }
         #endregion scope
@@ -1137,7 +1125,6 @@ namespace LTSpice
         {
             Dispose(true);
             GC.SuppressFinalize(this);
-            GC.KeepAlive(this);
         }
         #endregion IDisposable interface
     }
