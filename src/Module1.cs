@@ -14,15 +14,15 @@ internal class Module1
     // 0 shows the metrics as d/h/m/s, 1 as seconds.
     internal static int metricsFormattingToggle;
     // Selected row of the calibration grid, -1 for none.
-    internal static int fa = -1;
+    internal static int selectedCalibrationRow = -1;
     // 1-based unit of the battery tester grid.
-    internal static int fm;
-    // Modes: fv bootloader, eq battery tab, fj sniffer tab, gt calibration test, fy calibration
-    // data asked for, er update started, fg transfer paused, ep transfer done.
-    internal static bool fv, eq, fj, es, gt, ez, fy, er, fg, ep;
+    internal static int batteryTesterUnit;
+    // Modes.
+    internal static bool bootloaderMode, batteryTabActive, snifferTabActive, es, calibrationTestMode, ez,
+        calibrationDataRequested, updateStarted, transferPaused, transferDone;
     internal static int fp;
-    // Firmware transfer: go next block, ff image bytes sent, ge image length in bytes, gc in blocks.
-    internal static int go, ff, ge, gc;
+    // Firmware transfer: the image length in bytes and in blocks.
+    internal static int nextBlock, imageBytesSent, imageLength, imageBlocks;
 
     [DllImport("user32.dll")]
     internal static extern int SendMessageW(IntPtr hWnd, UInt32 msg, int wParam, int lParam);

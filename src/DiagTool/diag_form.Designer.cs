@@ -2550,7 +2550,7 @@ namespace DiagTool {
 			this.MetricsMatrix.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 21F));
 			this.MetricsMatrix.Size = new System.Drawing.Size(612, 548);
 			this.MetricsMatrix.TabIndex = 0;
-			this.MetricsMatrix.Paint += new System.Windows.Forms.PaintEventHandler(this.MetricsMatrix_Paint_cpp);
+			this.MetricsMatrix.Paint += new System.Windows.Forms.PaintEventHandler(this.MetricsMatrix_Paint);
 			// 
 			// btnToggleFormattingMetrics
 			// 

@@ -158,10 +158,10 @@ public partial class diag_form : Form
         };
         // Grid rows are 0-based but the unit number is 1-based, so row 0 addresses unit 1.
         int rowIndex = batteryTesterGridView.CurrentCell.RowIndex;
-        Module1.fm = rowIndex + 1;
+        Module1.batteryTesterUnit = rowIndex + 1;
         // Writes the unit number into the frame from offset 12. It must run before calcCRC so the
         // checksum covers it.
-        replaceSerial(array, 12, Module1.fm);
+        replaceSerial(array, 12, Module1.batteryTesterUnit);
         // Checksum over the first 25 bytes. It runs last, after every other byte is set, and the
         // whole 26-byte frame is then sent.
         calcCRC(array, 25);
@@ -181,8 +181,8 @@ public partial class diag_form : Form
             55, 75, 68, 0, 0, 204
         };
         int rowIndex = batteryTesterGridView.CurrentCell.RowIndex;
-        Module1.fm = rowIndex + 1;
-        replaceSerial(array, 12, Module1.fm);
+        Module1.batteryTesterUnit = rowIndex + 1;
+        replaceSerial(array, 12, Module1.batteryTesterUnit);
         calcCRC(array, 25);
         Console.ForegroundColor = ConsoleColor.DarkGray;
         Console.WriteLine("DEFAULT CURRENT CALIBRATION");
@@ -201,8 +201,8 @@ public partial class diag_form : Form
             55, 75, 68, 0, 0, 204
         };
         int rowIndex = batteryTesterGridView.CurrentCell.RowIndex;
-        Module1.fm = rowIndex + 1;
-        replaceSerial(array, 12, Module1.fm);
+        Module1.batteryTesterUnit = rowIndex + 1;
+        replaceSerial(array, 12, Module1.batteryTesterUnit);
         calcCRC(array, 25);
         Console.ForegroundColor = ConsoleColor.DarkGray;
         Console.WriteLine("INCREMENT CURRENT GAIN");
@@ -219,8 +219,8 @@ public partial class diag_form : Form
             55, 75, 68, 0, 0, 204
         };
         int rowIndex = batteryTesterGridView.CurrentCell.RowIndex;
-        Module1.fm = rowIndex + 1;
-        replaceSerial(array, 12, Module1.fm);
+        Module1.batteryTesterUnit = rowIndex + 1;
+        replaceSerial(array, 12, Module1.batteryTesterUnit);
         calcCRC(array, 25);
         Console.ForegroundColor = ConsoleColor.DarkGray;
         Console.WriteLine("DECREMENT CURRENT GAIN");

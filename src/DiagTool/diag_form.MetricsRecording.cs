@@ -133,7 +133,7 @@ namespace DiagTool
         /// Draws the grid separators and, once data is loaded, the 25 by 4 matrix values. Row 0 and
         /// column 0 are headers, so data row r and column k appear in table cell (r+1, k+1).
         /// </summary>
-        private void MetricsMatrix_Paint_cpp(object sender, PaintEventArgs e)
+        private void MetricsMatrix_Paint(object sender, PaintEventArgs e)
         {
             bool MatrixDataContainsActualData = true;
             // Get the graphics object
@@ -156,10 +156,10 @@ namespace DiagTool
 
             for (i = 0; i < VerLinesAt.Length; i++)
             {
-                int temporaryintdapogg = VerLinesAt[i];
+                int lastColumn = VerLinesAt[i];
                 int totalColumnPositionInPixels = 0;
 
-                for (j = 0; j <= temporaryintdapogg; j++)
+                for (j = 0; j <= lastColumn; j++)
                 {
                     totalColumnPositionInPixels = columnWidths[j] + totalColumnPositionInPixels;
                 }
@@ -171,9 +171,9 @@ namespace DiagTool
 
             for (i = 0; i < horLinesAt.Length; i++)
             {
-                int temporaryintdapogg = horLinesAt[i];
+                int lastRow = horLinesAt[i];
                 int totalRowPositionInPixels = 0;
-                for (j = 0; j <= temporaryintdapogg; j++)
+                for (j = 0; j <= lastRow; j++)
                 {
                     totalRowPositionInPixels = rowHeights[j] + totalRowPositionInPixels;
                 }
@@ -635,7 +635,7 @@ namespace DiagTool
         /// </summary>
         private void updateActiveRecordingFileBatteryTester()
         {
-            bool tempBool = true;
+            bool isRowEnabled = true;
             if (Globals.activeFileName != "" && Module1.recording == true)
             {
                 // Opening with append set to true keeps earlier samples in the file.
@@ -654,19 +654,19 @@ namespace DiagTool
                         return;
                     }
 
-                    bool boolDapompatheen = false;
+                    bool rowValue = false;
                     try
                     {
                         // Column 0 is the enable flag. A value that cannot be converted counts as
                         // unchecked instead of aborting the write.
-                        boolDapompatheen = Convert.ToBoolean(row.Cells[0].Value);
+                        rowValue = Convert.ToBoolean(row.Cells[0].Value);
                     }
                     catch (Exception)
                     {
-                        boolDapompatheen = false;
+                        rowValue = false;
                     }
 
-                    if (boolDapompatheen == tempBool)
+                    if (rowValue == isRowEnabled)
                     {
                         // only process enabled rows
                         for (int j = 1; j < row.Cells.Count; j++)

@@ -495,7 +495,7 @@ namespace DiagTool
             };
         }
 
-        private void kk()
+        private void releaseResources()
         {
             // The timers are stopped before the port closes, so their handlers do not run against
             // a closed port.

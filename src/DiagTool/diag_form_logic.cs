@@ -289,9 +289,9 @@ namespace DiagTool
             // Tab changes alter no mode flags and send nothing while either recording is running.
             if ((Module1.recording == false) && (Module1.recordingDataSniffer == false))
             {
-                Module1.fv = false;
-                Module1.eq = false;
-                Module1.fj = false;
+                Module1.bootloaderMode = false;
+                Module1.batteryTabActive = false;
+                Module1.snifferTabActive = false;
                 if (tabControl1.SelectedTab == tabCalibration)
                 {
                     Module1.es = false;
@@ -302,9 +302,9 @@ namespace DiagTool
                     // form freezes for half a second before the test-start frame goes out.
                     Thread.Sleep(500);
 
-                    // gt is set before the start frame is sent and cleared on every other tab.
+                    // calibrationTestMode is set before the start frame is sent and cleared on every other tab.
                     // This ties it to the calibration tab being active.
-                    Module1.gt = true;
+                    Module1.calibrationTestMode = true;
                     byte[] CMD_TEST_START = new byte[] { 170, 16, 1, 16, (byte)'V', (byte)'T', (byte)'S', (byte)'T', (byte)'H', (byte)'Q', (byte)'2', (byte)'0', (byte)'2', (byte)'3', (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'R', 0, 0, 204 };
                     // The length passed is the frame length minus one, so the final 204 byte is
                     // left out of the CRC.
@@ -329,8 +329,8 @@ namespace DiagTool
                 if (tabControl1.SelectedTab == tabBattery)
                 {
                     timerBMS.Enabled = false;
-                    Module1.gt = false;
-                    Module1.eq = true;
+                    Module1.calibrationTestMode = false;
+                    Module1.batteryTabActive = true;
                     // Index 2 is only a default for a first visit, and it needs at least three
                     // items in cbFwVersion.
                     if (cbFwVersion.SelectedIndex == -1) cbFwVersion.SelectedIndex = 2;
@@ -340,8 +340,8 @@ namespace DiagTool
                 if (tabControl1.SelectedTab == tabSniffer)
                 {
                     timerBMS.Enabled = false;
-                    Module1.gt = false;
-                    Module1.fj = true;
+                    Module1.calibrationTestMode = false;
+                    Module1.snifferTabActive = true;
                 }
                 else
                 {
@@ -361,7 +361,7 @@ namespace DiagTool
 
                     timerBMS.Enabled = false;
                     Thread.Sleep(500);
-                    Module1.gt = false;
+                    Module1.calibrationTestMode = false;
                     byte[] CMD_TEST_END = new byte[] { 170, 16, 1, 16, (byte)'E', (byte)'N', (byte)'D', (byte)'T', (byte)'H', (byte)'Q', (byte)'2', (byte)'0', (byte)'2', (byte)'3', (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'R', 0, 0, 204 };
                     calcCRC(CMD_TEST_END, 22 - 1);
                     System.Console.ForegroundColor = ConsoleColor.DarkGray;
@@ -469,13 +469,13 @@ namespace DiagTool
 
         private void cmdCalV_Click(object sender, EventArgs e)
         {
-            if ((Module1.fa != -1) && (txtVoltageMeas.Text.Length > 0))
+            if ((Module1.selectedCalibrationRow != -1) && (txtVoltageMeas.Text.Length > 0))
             {
                 byte[] arg = new byte[] { 170, 17, 1, 20, 0,0,0,0,0,0,0,0,  (byte)'H', (byte)'Q', (byte)'2', (byte)'0', (byte)'2', (byte)'3', (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'R', 0, 0, 204 };
 
-                // Byte 4 carries the selected index plus one. The guard above rules out fa = -1,
+                // Byte 4 carries the selected index plus one. The guard above rules out -1,
                 // so index 0 is sent as 1.
-                arg[4] =(byte)(((byte)Module1.fa)+1);
+                arg[4] =(byte)(((byte)Module1.selectedCalibrationRow)+1);
                 // Byte 8 selects the calibration quantity: 1 is voltage, 2 is high current and 3
                 // is zero offset.
                 arg[8] = 1; // voltage measured
@@ -558,17 +558,17 @@ namespace DiagTool
 
         private void cmdBmsListChanged(object sender, EventArgs e)
         {
-            Module1.fa = calibrationGridView.SelectedCells.Count > 0 ? calibrationGridView.SelectedCells[0].RowIndex : -1;
+            Module1.selectedCalibrationRow = calibrationGridView.SelectedCells.Count > 0 ? calibrationGridView.SelectedCells[0].RowIndex : -1;
         }
 
         private void cmdCalHigh_Click(object sender, EventArgs e)
         {
 
-            if ((Module1.fa != -1) && (txtCurrentHighMeas.Text.Length > 0))
+            if ((Module1.selectedCalibrationRow != -1) && (txtCurrentHighMeas.Text.Length > 0))
             {
                 byte[] arg = new byte[] { 170, 17, 1, 20, 0, 0, 0, 0, 0, 0, 0, 0, (byte)'H', (byte)'Q', (byte)'2', (byte)'0', (byte)'2', (byte)'3', (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'R', 0, 0, 204 };
 
-                arg[4] = (byte)(((byte)Module1.fa) + 1);
+                arg[4] = (byte)(((byte)Module1.selectedCalibrationRow) + 1);
                 arg[8] = 2; // Current high measured
 
                 bool state = true;
@@ -645,7 +645,7 @@ namespace DiagTool
 
         private void cmdReadCalData(object sender, EventArgs e)
         {
-            Module1.fy = true;
+            Module1.calibrationDataRequested = true;
         }
 
 
@@ -672,11 +672,11 @@ namespace DiagTool
 
         private void cmdCalOffset_Click(object sender, EventArgs e)
         {
-            if (Module1.fa != -1)
+            if (Module1.selectedCalibrationRow != -1)
             {
               byte[] arg = new byte[] { 170, 17, 1, 20, 0,0,0,0,0,0,0,0,  (byte)'H', (byte)'Q', (byte)'2', (byte)'0', (byte)'2', (byte)'3', (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'R', 0, 0, 204 };
 
-              arg[4] =(byte)(((byte)Module1.fa)+1);
+              arg[4] =(byte)(((byte)Module1.selectedCalibrationRow)+1);
               // The offset frame carries no measured value. Bytes 6 and 7 stay zero.
               arg[8] =3; //zero offset
               calcCRC(arg, 25);
@@ -692,8 +692,8 @@ namespace DiagTool
             System.Console.WriteLine("ENTER_BOOTLOADER");
             System.Console.ResetColor();
             sendHexBmsCmd(CMD_SET_FW_BOOTLOADER, 22);
-            // fv is set for bootloader mode. Changing tabs while not recording clears it again.
-            Module1.fv = true;
+            // bootloaderMode is set here. Changing tabs while not recording clears it again.
+            Module1.bootloaderMode = true;
             Module1.es = false;
             clearData();
             Module1.ez = false;
@@ -703,17 +703,17 @@ namespace DiagTool
 
         private void buttonSendFw_Click(object sender, EventArgs e)
         {
-            // Blocks are only streamed after buttonStartUpdate_Click has set er. Until then this
-            // button does nothing.
-            if (Module1.er == true)
+            // Blocks are only streamed after buttonStartUpdate_Click has set updateStarted. Until
+            // then this button does nothing.
+            if (Module1.updateStarted == true)
             {
                 
 
-                Module1.fg = false;
+                Module1.transferPaused = false;
 
-                // ff and go are reset so that each send restarts from block 0.
-                Module1.ff = 0;
-                Module1.go = 0;
+                // imageBytesSent and nextBlock are reset so that each send restarts from block 0.
+                Module1.imageBytesSent = 0;
+                Module1.nextBlock = 0;
 
                 // Stopping first restarts the interval from now, even if a transfer is already
                 // running.
@@ -732,8 +732,8 @@ namespace DiagTool
             System.Console.WriteLine("START_UPDATE");
             System.Console.ResetColor();
             sendHexUpdaterCmd(CMD_FW_START_UPDATE, 16);
-            // er is set as soon as the start frame is sent, without waiting for any reply.
-            Module1.er = true;
+            // updateStarted is set as soon as the start frame is sent, without waiting for any reply.
+            Module1.updateStarted = true;
         }
 
         private void buttonEndUpdate_Click(object sender, EventArgs e)
@@ -744,21 +744,21 @@ namespace DiagTool
             System.Console.WriteLine("END_UPDATE");
             System.Console.ResetColor();
             sendHexUpdaterCmd(CMD_FW_END_UPDATE, 16);
-            // er is cleared, so buttonSendFw_Click stops starting transfers until the next start
+            // updateStarted is cleared, so buttonSendFw_Click stops starting transfers until the next start
             // update. A transfer already running is not stopped.
-            Module1.er = false;
+            Module1.updateStarted = false;
                  
         }
 
         private void cmdSaveCal_Click(object sender, EventArgs e)
         {
-            if (Module1.fa != -1)
+            if (Module1.selectedCalibrationRow != -1)
             {
               // Command byte 18 stores the calibration, where 17 sends a measured value. The data
               // bytes apart from the index stay zero.
               byte[] arg = new byte[] { 170, 18, 1, 20, 0,0,0,0,0,0,0,0,  (byte)'H', (byte)'Q', (byte)'2', (byte)'0', (byte)'2', (byte)'3', (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'R', 0, 0, 204 };
 
-              arg[4] =(byte)(((byte)Module1.fa)+1);
+              arg[4] =(byte)(((byte)Module1.selectedCalibrationRow)+1);
               calcCRC(arg, 25);
               sendHexBmsCmd(arg, 26);
              }
@@ -766,28 +766,29 @@ namespace DiagTool
 
         private void timerFw_Tick(object sender, EventArgs e)
         {
-            if (Module1.fg == false)
+            if (Module1.transferPaused == false)
             {
-                // One block is sent per tick while ff is below ge. The tick does nothing while fg
-                // is true, so a set fg pauses the transfer without stopping the timer.
-                if (Module1.ff < Module1.ge)
+                // One block is sent per tick while imageBytesSent is below imageLength. The tick
+                // does nothing while transferPaused is true, which pauses the transfer without
+                // stopping the timer.
+                if (Module1.imageBytesSent < Module1.imageLength)
                 {
                     System.Console.ForegroundColor = ConsoleColor.DarkGray;
                     System.Console.WriteLine("");
                     System.Console.ForegroundColor = ConsoleColor.Red;
                     System.Console.Write("WRITE FLASH BLOCK ");
-                    System.Console.Write(Module1.go);
+                    System.Console.Write(Module1.nextBlock);
                     System.Console.WriteLine("");
                     System.Console.ResetColor();
-                    // The block index is taken before go is incremented, so blocks are sent as 0,
+                    // The block index is taken before nextBlock is incremented, so blocks are sent as 0,
                     // 1, 2 and so on. The progress figure below uses the already-incremented
                     // count.
-                    int index = Module1.go;
-                    Module1.go = Module1.go + 1;
+                    int index = Module1.nextBlock;
+                    Module1.nextBlock = Module1.nextBlock + 1;
                     sendDataImageBlock(index);
-                    // Multiplying first keeps the percentage exact to the whole per cent: with gc =
-                    // 30 blocks, block 15 shows 50%. A gc of 0 throws.
-                    int progressValue = 100 * Module1.go / Module1.gc;
+                    // Multiplying first keeps the percentage exact to the whole per cent: with
+                    // imageBlocks = 30, block 15 shows 50%. An imageBlocks of 0 throws.
+                    int progressValue = 100 * Module1.nextBlock / Module1.imageBlocks;
                     updaterLog("Start Update..."+Convert.ToString(progressValue)+"%", false);
                 }
                 else
@@ -795,9 +796,9 @@ namespace DiagTool
                     updaterLog("Start Update...100%", false);
                     fwtimer.Enabled = false;
                     fwtimer.Stop();
-                    // ep is set only once the loop condition fails. The timer is disabled first so
+                    // transferDone is set only once the loop condition fails. The timer is disabled first so
                     // that no further block is sent after completion.
-                    Module1.ep = true;
+                    Module1.transferDone = true;
                 }
             }
         }
@@ -811,8 +812,8 @@ namespace DiagTool
         {
             string path = System.IO.Path.Combine("Firmware", cbFwVersion.Text + ".bin");
             firmwareImage = System.IO.File.Exists(path) ? System.IO.File.ReadAllBytes(path) : new byte[0];
-            Module1.ge = firmwareImage.Length;
-            Module1.gc = (firmwareImage.Length + 127) / 128;
+            Module1.imageLength = firmwareImage.Length;
+            Module1.imageBlocks = (firmwareImage.Length + 127) / 128;
         }
 
         private void sendDataImageBlock(int index)
@@ -831,7 +832,7 @@ namespace DiagTool
             frame[length + 7] = 0xCC;
             calcCRC(frame, length + 7);
             sendHexUpdaterCmd(frame, frame.Length);
-            Module1.ff = offset + length;
+            Module1.imageBytesSent = offset + length;
         }
     }
 }

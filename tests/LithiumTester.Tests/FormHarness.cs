@@ -58,7 +58,7 @@ public sealed class FormHarness : IDisposable
         Module1.recording = false;
         Module1.recordingDataSniffer = false;
         Form.Close();
-        Call("kk");
+        Call("releaseResources");
         Form.Dispose();
         Directory.SetCurrentDirectory(oldDir);
     }

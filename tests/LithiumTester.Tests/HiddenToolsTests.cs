@@ -42,7 +42,7 @@ public class HiddenToolsTests
         {
             DataGridView grid = h.Get<DataGridView>("calibrationGridView");
             grid.CurrentCell = grid.Rows[2].Cells[1];
-            Assert.Equal(2, Module1.fa);
+            Assert.Equal(2, Module1.selectedCalibrationRow);
             h.Get<TextBox>("txtVoltageMeas").Text = "12.345";
             Click(h, "cmdCalVoltage");
             Assert.Equal(Frame(17, 3, 0x39, 0x30, 1, 0xF1), port.BmsFrame(26));   // 12345 mV
@@ -64,12 +64,12 @@ public class HiddenToolsTests
             Assert.Equal(TesterFrame(16, "VTST", 0x5C), port.BmsFrame(22));
             Click(h, "button8");
             Assert.Equal(TesterFrame(16, "ENDT", 0xF9), port.BmsFrame(22));
-            Module1.fy = false;
+            Module1.calibrationDataRequested = false;
             Click(h, "button6");
-            Assert.True(Module1.fy);
+            Assert.True(Module1.calibrationDataRequested);
             grid.ClearSelection();
             h.Raise("cmdBmsListChanged", grid);   // Mono's ClearSelection does not raise SelectionChanged
-            Assert.Equal(-1, Module1.fa);
+            Assert.Equal(-1, Module1.selectedCalibrationRow);
         });
     }
 
@@ -82,7 +82,7 @@ public class HiddenToolsTests
             TextBox voltage = h.Get<TextBox>("txtVoltageMeas"), current = h.Get<TextBox>("txtCurrentHighMeas");
             grid.ClearSelection();
             h.Raise("cmdBmsListChanged", grid);   // Mono's ClearSelection does not raise SelectionChanged
-            Assert.Equal(-1, Module1.fa);
+            Assert.Equal(-1, Module1.selectedCalibrationRow);
             voltage.Text = "12.345";
             Click(h, "cmdCalVoltage");
             Assert.Equal("measured voltage", voltage.Text);
@@ -112,7 +112,7 @@ public class HiddenToolsTests
             grid.Rows[row].Cells["Serial"].Value = serial;
             grid.CurrentCell = grid.Rows[row].Cells[1];
             Click(h, button);
-            Assert.Equal(row + 1, Module1.fm);
+            Assert.Equal(row + 1, Module1.batteryTesterUnit);
             byte[] expected = new byte[] { 0xAA, 0x30, 0x01, 0x14, 0x55, 0x43, 0x41, 0x4C, command, 0, step, 0 }
                 .Concat(Encoding.ASCII.GetBytes(serial ?? "HQ2425TY7KD")).Concat(new byte[] { 0, crc, 0xCC }).ToArray();
             Assert.Equal(expected, port.BmsFrame(26));
@@ -128,17 +128,17 @@ public class HiddenToolsTests
             Directory.CreateDirectory("Firmware");
             File.WriteAllBytes("Firmware/v01.01.bin", image);
             h.Get<ComboBox>("cbFwVersion").SelectedIndex = 1;
-            Assert.Equal((200, 2), (Module1.ge, Module1.gc));
+            Assert.Equal((200, 2), (Module1.imageLength, Module1.imageBlocks));
             Timer fwtimer = h.Get<Timer>("fwtimer");
-            Module1.er = Module1.ep = Module1.fg = false;
+            Module1.updateStarted = Module1.transferDone = Module1.transferPaused = false;
             Click(h, "buttonSendFw");
             Assert.False(fwtimer.Enabled);   // no transfer before the update is started
             Click(h, "buttonEnterBoot");
             Assert.Equal(TesterFrame(32, "BOOT", 0xEF), port.BmsFrame(22));
-            Assert.True(Module1.fv);
+            Assert.True(Module1.bootloaderMode);
             Click(h, "buttonStartUpdate");
             Assert.Equal(new byte[] { 0xAA, 0x21, 0x01, 0x0A }.Concat(Encoding.ASCII.GetBytes("STTUPDATER")).Concat(new byte[] { 0x56, 0xCC }), port.Read(16));
-            Assert.True(Module1.er);
+            Assert.True(Module1.updateStarted);
             Click(h, "buttonSendFw");
             Assert.True(fwtimer.Enabled);
             fwtimer.Stop();
@@ -150,12 +150,12 @@ public class HiddenToolsTests
             h.Raise("timerFw_Tick", fwtimer);
             Assert.Equal(new byte[] { 0xAA, 0x23, 0x01, 0x4A, 1, 0 }.Concat(image.Skip(128)).Concat(new byte[] { 0x83, 0xCC }), port.Read(80));
             h.Raise("timerFw_Tick", fwtimer);
-            Assert.True(Module1.ep);
+            Assert.True(Module1.transferDone);
             Assert.Equal(new object[] { "Start Update...100%" }, log.Items.Cast<object>());
             Assert.Equal(0, port.Pending);
             Click(h, "buttonEndUpdate");
             Assert.Equal(new byte[] { 0xAA, 0x22, 0x01, 0x0A }.Concat(Encoding.ASCII.GetBytes("UPDATEREND")).Concat(new byte[] { 0x19, 0xCC }), port.Read(16));
-            Assert.False(Module1.er);
+            Assert.False(Module1.updateStarted);
         });
     }
 

@@ -66,7 +66,7 @@ public class SerialTests
 
             Module1.recording = true;
             tabs.SelectedTab = h.Get<TabPage>("tabSniffer");
-            Assert.False(Module1.fj);
+            Assert.False(Module1.snifferTabActive);
             Assert.Equal(0, port.Pending);
         }
     }
