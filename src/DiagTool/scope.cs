@@ -45,7 +45,7 @@ namespace DiagTool
                 if (ch.StartsWith("I"))
                     series1.YAxisType = AxisType.Secondary;
                 else
-                    series1.YAxisType = AxisType.Primary; ;
+                    series1.YAxisType = AxisType.Primary;
 
                 chart1.Series.Add(series1);
 
@@ -333,12 +333,12 @@ namespace DiagTool
             // The filter follows the formatter's flags. Complex is tested after Real, so its
             // filter wins if both are set, and it offers no CSV. If neither flag is set, the
             // dialog keeps whatever filter it already had.
-            if ((Convert.ToUInt32(lt.GetFlags()) & Convert.ToUInt32(RawFlags.Real)) > 0)
+            if ((lt.GetFlags() & RawFlags.Real) > 0)
             {
                 saveFileDialog1.Filter = "raw files (*.raw)|*.raw|txt files (*.txt)|*.txt|csv files (*.csv)|*.csv|All files (*.*)|*.*";
             }
 
-            if ((Convert.ToUInt32(lt.GetFlags()) & Convert.ToUInt32(RawFlags.Complex)) > 0)
+            if ((lt.GetFlags() & RawFlags.Complex) > 0)
             {
                 saveFileDialog1.Filter = "raw files (*.raw)|*.raw|txt files (*.txt)|*.txt|All files (*.*)|*.*";
             }

@@ -15,7 +15,7 @@ namespace ExpressionParser
         {
             // A null value makes each Convert call below yield zero or false, so the operand
             // starts empty.
-            return OperandHelper.CreateOperand(szVarName, varType, (object)null);
+            return OperandHelper.CreateOperand(szVarName, varType, null);
         }
 
         // Create an operand type depending on the variable type
@@ -24,36 +24,33 @@ namespace ExpressionParser
             // Every integer width ends up in LongOperand, but the boxed value keeps its exact CLR
             // type, which CreateResultOperand later reads back with GetType.
             if (varType == typeof(sbyte))
-                return (Operand)new LongOperand(szVarName, (object)Convert.ToSByte(varValue));
+                return new LongOperand(szVarName, Convert.ToSByte(varValue));
             if (varType == typeof(short))
-                return (Operand)new LongOperand(szVarName, (object)Convert.ToInt16(varValue));
+                return new LongOperand(szVarName, Convert.ToInt16(varValue));
             if (varType == typeof(int))
-                return (Operand)new LongOperand(szVarName, (object)Convert.ToInt32(varValue));
+                return new LongOperand(szVarName, Convert.ToInt32(varValue));
             if (varType == typeof(long))
-                return (Operand)new LongOperand(szVarName, (object)Convert.ToInt64(varValue));
+                return new LongOperand(szVarName, Convert.ToInt64(varValue));
             if (varType == typeof(byte))
-                return (Operand)new LongOperand(szVarName, (object)Convert.ToByte(varValue));
+                return new LongOperand(szVarName, Convert.ToByte(varValue));
             if (varType == typeof(ushort))
-                return (Operand)new LongOperand(szVarName, (object)Convert.ToUInt16(varValue));
+                return new LongOperand(szVarName, Convert.ToUInt16(varValue));
             if (varType == typeof(uint))
-                return (Operand)new LongOperand(szVarName, (object)Convert.ToUInt32(varValue));
+                return new LongOperand(szVarName, Convert.ToUInt32(varValue));
             if (varType == typeof(ulong))
-                return (Operand)new LongOperand(szVarName, (object)Convert.ToUInt64(varValue));
+                return new LongOperand(szVarName, Convert.ToUInt64(varValue));
             if (varType == typeof(bool))
-                return (Operand)new BoolOperand(szVarName, (object)Convert.ToBoolean(varValue));
+                return new BoolOperand(szVarName, Convert.ToBoolean(varValue));
             if (varType == typeof(Decimal))
-            {
-                decimal num = Convert.ToDecimal(varValue);
-                return (Operand)new DecimalOperand(szVarName, (object)num);
-            }
+                return new DecimalOperand(szVarName, Convert.ToDecimal(varValue));
             if (varType == typeof(float))
-                return (Operand)new DecimalOperand(szVarName, (object)Convert.ToSingle(varValue));
+                return new DecimalOperand(szVarName, Convert.ToSingle(varValue));
             // Only double parses with the invariant culture, so a string value like "1.5" reads
             // the same under any locale.
             if (varType == typeof(double))
-                return (Operand)new DecimalOperand(szVarName, (object)Convert.ToDouble(varValue, (IFormatProvider)CultureInfo.InvariantCulture));
+                return new DecimalOperand(szVarName, Convert.ToDouble(varValue, CultureInfo.InvariantCulture));
             // Types with no branch above, such as char or string, are rejected here.
-            throw new RPN_Exception("Unhandled type : " + (object)varType);
+            throw new RPN_Exception("Unhandled type : " + varType);
         }
 
         // Create the correct result type based off types of lhs and rhs.
@@ -94,27 +91,27 @@ namespace ExpressionParser
         {
             // Entries are either plain strings, returned as they are, or IHashtableEntry objects;
             // any other stored type fails the cast below.
-            if (htDefineTable[(object)szDefineName] == null)
-                return (string)null;
-            if (htDefineTable[(object)szDefineName].GetType() == typeof(string))
-                return (string)htDefineTable[(object)szDefineName];
+            if (htDefineTable[szDefineName] == null)
+                return null;
+            if (htDefineTable[szDefineName].GetType() == typeof(string))
+                return (string)htDefineTable[szDefineName];
             // An entry counts only if it has a non-null value and is a define or an enum.
             if (((IHashtableEntry)htDefineTable[szDefineName]).op_Implicit() != null && (((IHashtableEntry)htDefineTable[szDefineName]).HashType == THashType.HT_DEFINE || ((IHashtableEntry)htDefineTable[szDefineName]).HashType == THashType.HT_ENUM))
                 return ((IHashtableEntry)htDefineTable[szDefineName]).op_Implicit();
-            return (string)null;
+            return null;
         }
 
         // Get the Sizeof value from the define table
         public static string GetSizeofType(Hashtable htDefineTable, string szTypeName)
         {
-            if (htDefineTable[(object)szTypeName] == null)
-                return (string)null;
+            if (htDefineTable[szTypeName] == null)
+                return null;
             // Plain strings are always define text, never a size.
-            if (htDefineTable[(object)szTypeName].GetType() == typeof(string))
-                return (string)null;
+            if (htDefineTable[szTypeName].GetType() == typeof(string))
+                return null;
             if (((IHashtableEntry)htDefineTable[szTypeName]).op_Implicit() != null && ((IHashtableEntry)htDefineTable[szTypeName]).HashType == THashType.HT_TYPE)
                 return ((IHashtableEntry)htDefineTable[szTypeName]).op_Implicit();
-            return (string)null;
+            return null;
         }
 
         // Calculate the type of the expression

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.IO;
@@ -74,43 +73,43 @@ namespace LTSpice
             }
             report.AppendLine();
             report.Append("Flags:");
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Real)) != 0)
+            if ((rawFlags & RawFlags.Real) != 0)
             {
                 report.Append(" real");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Complex)) != 0)
+            if ((rawFlags & RawFlags.Complex) != 0)
             {
                 report.Append(" complex");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Forward)) != 0)
+            if ((rawFlags & RawFlags.Forward) != 0)
             {
                 report.Append(" forward");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Reverse)) != 0)
+            if ((rawFlags & RawFlags.Reverse) != 0)
             {
                 report.Append(" reverse");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Linear)) != 0)
+            if ((rawFlags & RawFlags.Linear) != 0)
             {
                 report.Append(" linear");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Log)) != 0)
+            if ((rawFlags & RawFlags.Log) != 0)
             {
                 report.Append(" log");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Double)) != 0)
+            if ((rawFlags & RawFlags.Double) != 0)
             {
                 report.Append(" double");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Stepped)) != 0)
+            if ((rawFlags & RawFlags.Stepped) != 0)
             {
                 report.Append(" stepped");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Nocompression)) != 0)
+            if ((rawFlags & RawFlags.Nocompression) != 0)
             {
                 report.Append(" nocompression");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Fastaccess)) != 0)
+            if ((rawFlags & RawFlags.Fastaccess) != 0)
             {
                 report.Append(" fastaccess");
             }
@@ -167,8 +166,7 @@ namespace LTSpice
                         {
                             // The format must match the one WriteRaw, GetReport and GetInstanceName
                             // write, or the round trip throws FormatException.
-                            DateTime dt = DateTime.ParseExact(line.Remove(0, 6), "ddd MMM dd HH:mm:ss yyyy", culture);
-                            rawDate = dt;
+                            rawDate = DateTime.ParseExact(line.Remove(0, 6), "ddd MMM dd HH:mm:ss yyyy", culture);
                         }
                         else if (line.StartsWith("Plotname:"))
                         {
@@ -325,7 +323,7 @@ namespace LTSpice
                 }
                 // prepare return data
                 rawDataIndex = new double[rawNumPoints];
-                if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Real)) != 0)
+                if ((rawFlags & RawFlags.Real) != 0)
                 {
                     // Variable 0 is the index column held in rawDataIndex, so only rawNumVariables − 1
                     // data columns are allocated. With 5 variables that is 4 columns.
@@ -335,7 +333,7 @@ namespace LTSpice
                         rawDataReal[x] = new float[rawNumPoints];
                     }
                 }
-                if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Complex)) != 0)
+                if ((rawFlags & RawFlags.Complex) != 0)
                 {
                     rawDataComplex = new Complex[(rawNumVariables - 1)][];
                     for (int x = 0; x < (rawNumVariables - 1); x++)
@@ -352,9 +350,9 @@ namespace LTSpice
                     br.BaseStream.Seek(Convert.ToInt64(positionBinaryData), SeekOrigin.Begin);
                     // Points are read only when fastaccess is not set. Otherwise the arrays stay
                     // zero-filled.
-                    if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Fastaccess)) == 0)
+                    if ((rawFlags & RawFlags.Fastaccess) == 0)
                     {
-                        if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Real)) != 0)
+                        if ((rawFlags & RawFlags.Real) != 0)
                         {
                             for (int y = 0; y < rawNumPoints; y++)
                             {
@@ -368,7 +366,7 @@ namespace LTSpice
                                 }
                             }
                         }
-                        else if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Complex)) != 0)
+                        else if ((rawFlags & RawFlags.Complex) != 0)
                         {
                             for (int y = 0; y < rawNumPoints; y++)
                             {
@@ -523,8 +521,7 @@ namespace LTSpice
                         rawDataIndex[ix] = (Convert.ToDouble(values[0], culture));
                         for (x = 0; x < (rawNumVariables-1); x++)
                         {
-                            float number = Convert.ToSingle(values[x+1], culture);
-                            rawDataReal[x][ix] = number;
+                            rawDataReal[x][ix] = Convert.ToSingle(values[x+1], culture);
                         }
                         ix++;
                     } while (!sr.EndOfStream);
@@ -564,43 +561,43 @@ namespace LTSpice
             }
             sw.WriteLine();
             sw.Write("Flags:");
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Real)) != 0)
+            if ((rawFlags & RawFlags.Real) != 0)
             {
                 sw.Write(" real");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Complex)) != 0)
+            if ((rawFlags & RawFlags.Complex) != 0)
             {
                 sw.Write(" complex");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Forward)) != 0)
+            if ((rawFlags & RawFlags.Forward) != 0)
             {
                 sw.Write(" forward");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Reverse)) != 0)
+            if ((rawFlags & RawFlags.Reverse) != 0)
             {
                 sw.Write(" reverse");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Linear)) != 0)
+            if ((rawFlags & RawFlags.Linear) != 0)
             {
                 sw.Write(" linear");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Log)) != 0)
+            if ((rawFlags & RawFlags.Log) != 0)
             {
                 sw.Write(" log");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Double)) != 0)
+            if ((rawFlags & RawFlags.Double) != 0)
             {
                 sw.Write(" double");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Stepped)) != 0)
+            if ((rawFlags & RawFlags.Stepped) != 0)
             {
                 sw.Write(" stepped");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Nocompression)) != 0)
+            if ((rawFlags & RawFlags.Nocompression) != 0)
             {
                 sw.Write(" nocompression");
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Fastaccess)) != 0)
+            if ((rawFlags & RawFlags.Fastaccess) != 0)
             {
                 sw.Write(" fastaccess");
             }
@@ -637,30 +634,30 @@ namespace LTSpice
                 BinaryWriter bw = new BinaryWriter(fs);
                 // This appends the binary block right after the flushed "Binary:" line.
                 bw.BaseStream.Seek(0, SeekOrigin.End);
-                if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Real)) != 0)
+                if ((rawFlags & RawFlags.Real) != 0)
                 {
                     for (y = 0; y < rawNumPoints; y++)
                     {
-                        bw.Write(Convert.ToDouble(rawDataIndex[y], culture));
+                        bw.Write(rawDataIndex[y]);
 
                         for (int x = 0; x < (rawNumVariables - 1); x++)
                         {
-                            bw.Write(Convert.ToSingle(rawDataReal[x][y], culture));
+                            bw.Write(rawDataReal[x][y]);
                         }
                     }
                 }
-                if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Complex)) != 0)
+                if ((rawFlags & RawFlags.Complex) != 0)
                 {
                     for (y = 0; y < rawNumPoints; y++)
     				{
-                        bw.Write(Convert.ToDouble(rawDataIndex[y], culture));
+                        bw.Write(rawDataIndex[y]);
                         // The index is written as a complex pair with a zero imaginary part,
                         // matching the layout ReadRaw skips over.
-                        bw.Write(Convert.ToDouble(0));
+                        bw.Write(0.0);
                         for (int x = 0; x < (rawNumVariables - 1); x++)
         				{
-                            bw.Write(Convert.ToDouble(rawDataComplex[x][y].real, culture));
-                            bw.Write(Convert.ToDouble(rawDataComplex[x][y].img, culture));
+                            bw.Write(rawDataComplex[x][y].real);
+                            bw.Write(rawDataComplex[x][y].img);
         				}
     				}
                 }
@@ -689,7 +686,7 @@ namespace LTSpice
             }
             sr.WriteLine();
 
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Real)) != 0)
+            if ((rawFlags & RawFlags.Real) != 0)
             {
                 for (y = 0; y < rawNumPoints; y++)
                 {
@@ -702,7 +699,7 @@ namespace LTSpice
                 }
             }
 
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Complex)) != 0)
+            if ((rawFlags & RawFlags.Complex) != 0)
             {
                 //complex format of real/imaginary type "512.1,23.3"
                 for (y = 0; y < rawNumPoints; y++)
@@ -740,7 +737,7 @@ namespace LTSpice
                 streamWriter.Write(rawVarNames[x]);
             }
             streamWriter.WriteLine();
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Real)) != 0)
+            if ((rawFlags & RawFlags.Real) != 0)
             {
                 for (y = 0; y < rawNumPoints; y++)
                 {
@@ -752,12 +749,12 @@ namespace LTSpice
                     streamWriter.WriteLine();
                 }
             }
-            if ((Convert.ToUInt32(rawFlags) & Convert.ToUInt32(RawFlags.Complex)) != 0)
+            if ((rawFlags & RawFlags.Complex) != 0)
             {
                 for (y = 0; y < rawNumPoints; y++)
                 {
                     streamWriter.Write(string.Format(culture, "{0:e6}", rawDataIndex[y]));
-                    streamWriter.Write("," + string.Format(culture, "{0:e6}", Convert.ToDouble(0.0)));
+                    streamWriter.Write("," + string.Format(culture, "{0:e6}", 0.0));
                     for (x = 0; x < rawNumVariables - 1; x++)
                     {
                         streamWriter.Write("," + string.Format(culture, "{0:e6}", rawDataComplex[x][y].real));
@@ -784,32 +781,27 @@ namespace LTSpice
             rawDate = DateTime.Now;
             rawPlottype = PlotType.Transient_Analysis;
             rawFlags = RawFlags.Real | RawFlags.Forward;
-            int lines = channels + 1;
-            rawNumVariables = lines;
+            rawNumVariables = channels + 1;
             rawNumPoints = dataPoints;
             rawOffset = 0.0;
             rawCommand = headerName;
-            string[] lineText = new string[lines];
-            rawVarNames = lineText;
-            lineText[0] = "time";
-            string[] names = new string[rawNumVariables];
-            rawVarUnits = names;
-            names[0] = "time";
+            rawVarNames = new string[rawNumVariables];
+            rawVarNames[0] = "time";
+            rawVarUnits = new string[rawNumVariables];
+            rawVarUnits[0] = "time";
             rawFiletype = FileType.Binary;
 
             /* allocate memory - up to this point no continueation possible */
             /* index variable*/
-            int numberOfSamples = rawNumPoints;
-            rawDataIndex = new double[numberOfSamples];
-            for (x = 0; x < numberOfSamples; x++)
+            rawDataIndex = new double[rawNumPoints];
+            for (x = 0; x < rawNumPoints; x++)
             {
                 // The index is the sample number divided by the sample rate. At 1e6 samples per
                 // second, sample 3 sits at 3e-6 s.
                 rawDataIndex[x] = (double)x / sampleRate;
             }
-            int channelsFromMemory = rawNumVariables-1;
-            rawDataReal = new float[(channelsFromMemory)][];
-            for (x = 0; x < (channelsFromMemory); x++)
+            rawDataReal = new float[(rawNumVariables - 1)][];
+            for (x = 0; x < (rawNumVariables - 1); x++)
             {
                 rawDataReal[x] = new float[rawNumPoints];
             }
@@ -827,24 +819,20 @@ namespace LTSpice
             rawDate = DateTime.Now;
             rawPlottype = PlotType.AC_Analysis;
             rawFlags = RawFlags.Real | RawFlags.Forward;
-            int lines = channels + 1;
-            rawNumVariables = lines;
+            rawNumVariables = channels + 1;
             rawNumPoints = dataPoints;
             rawOffset = 0.0;
             rawCommand = headerName;
-            string[] description = new string[lines];
-            rawVarNames = description;
-            description[0] = unitName;
-            string[] units = new string[rawNumVariables];
-            rawVarUnits = units;
-            units[0] = unitName;
+            rawVarNames = new string[rawNumVariables];
+            rawVarNames[0] = unitName;
+            rawVarUnits = new string[rawNumVariables];
+            rawVarUnits[0] = unitName;
             rawFiletype = FileType.Binary;
 
             /* allocate memory - up to this point no continueation possible */
             rawDataIndex = new double[rawNumPoints];
-            int channelDataFromMemory = rawNumVariables - 1;
-            rawDataReal = new float[(channelDataFromMemory)][];
-            for (x = 0; x < (channelDataFromMemory); x++)
+            rawDataReal = new float[(rawNumVariables - 1)][];
+            for (x = 0; x < (rawNumVariables - 1); x++)
             {
                 rawDataReal[x] = new float[rawNumPoints];
             }
@@ -1013,12 +1001,10 @@ namespace LTSpice
             rawNumPoints = 0;
             rawOffset = 0.0;
             rawCommand = name;
-            string[] headLine = new string[1];
-            rawVarNames = headLine;
-            headLine[0] = "time";
-            string[] component = new string[rawNumVariables];
-            rawVarUnits = component;
-            component[0] = "time";
+            rawVarNames = new string[rawNumVariables];
+            rawVarNames[0] = "time";
+            rawVarUnits = new string[rawNumVariables];
+            rawVarUnits[0] = "time";
             rawFiletype = FileType.Binary;
         }
 
@@ -1047,7 +1033,6 @@ namespace LTSpice
             rawNumVariables++;
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public bool GrabData(SeriesCollection series)
         {   // get channels
             // The chart must hold exactly one series per non-index column. On a mismatch nothing
@@ -1060,24 +1045,21 @@ namespace LTSpice
             int y;
             // The point count and index values come from the first series. A shorter series leaves
             // its missing points at zero, and a longer one is truncated.
-            int num = series[0].Points.Count;
-            rawNumPoints = num;
-            rawDataIndex = new double[num];
+            rawNumPoints = series[0].Points.Count;
+            rawDataIndex = new double[rawNumPoints];
             for (y=0 ; y<rawNumPoints ; y++)
             {
                 rawDataIndex[y] = series[0].Points[y].XValue;
             }
-            int c = rawNumVariables-1;
-            rawDataReal = new float[c][];
-            for (x = 0; x < c; x++)
+            rawDataReal = new float[(rawNumVariables - 1)][];
+            for (x = 0; x < (rawNumVariables - 1); x++)
             {
                 rawDataReal[x] = new float[rawNumPoints];
                 for (y = 0; y < rawNumPoints; y++)
                 {
                     if (y < series[x].Points.Count)
                     {
-                        float num2 = Convert.ToSingle(series[x].Points[y].YValues[0]);
-                        rawDataReal[x][y] = num2;
+                        rawDataReal[x][y] = Convert.ToSingle(series[x].Points[y].YValues[0]);
                     }
                 }
             }
@@ -1110,7 +1092,7 @@ namespace LTSpice
         {
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposingFromClient)
+        protected virtual void Dispose(bool disposingFromClient)
         {
             if (disposingFromClient)
             {
