@@ -164,11 +164,11 @@ public partial class diag_form : Form
         replaceSerial(array, 12, Module1.batteryTesterUnit);
         // Checksum over the first 25 bytes. It runs last, after every other byte is set, and the
         // whole 26-byte frame is then sent.
-        calcCRC(array, 25);
+        calcCRC(array, array.Length - 1);
         Console.ForegroundColor = ConsoleColor.DarkGray;
         Console.WriteLine("ZERO CURRENT CALIBRATION");
         Console.ResetColor();
-        sendHexBmsCmd(array, 26);
+        sendHexBmsCmd(array, array.Length);
     }
 
     private void DefaultCurrentGain_Click(object sender, EventArgs e)
@@ -183,11 +183,11 @@ public partial class diag_form : Form
         int rowIndex = batteryTesterGridView.CurrentCell.RowIndex;
         Module1.batteryTesterUnit = rowIndex + 1;
         replaceSerial(array, 12, Module1.batteryTesterUnit);
-        calcCRC(array, 25);
+        calcCRC(array, array.Length - 1);
         Console.ForegroundColor = ConsoleColor.DarkGray;
         Console.WriteLine("DEFAULT CURRENT CALIBRATION");
         Console.ResetColor();
-        sendHexBmsCmd(array, 26);
+        sendHexBmsCmd(array, array.Length);
     }
 
     private void OnClickIncCurrentGain(object sender, EventArgs e)
@@ -203,11 +203,11 @@ public partial class diag_form : Form
         int rowIndex = batteryTesterGridView.CurrentCell.RowIndex;
         Module1.batteryTesterUnit = rowIndex + 1;
         replaceSerial(array, 12, Module1.batteryTesterUnit);
-        calcCRC(array, 25);
+        calcCRC(array, array.Length - 1);
         Console.ForegroundColor = ConsoleColor.DarkGray;
         Console.WriteLine("INCREMENT CURRENT GAIN");
         Console.ResetColor();
-        sendHexBmsCmd(array, 26);
+        sendHexBmsCmd(array, array.Length);
     }
 
     private void OnClickDecCurrentGain(object sender, EventArgs e)
@@ -221,11 +221,11 @@ public partial class diag_form : Form
         int rowIndex = batteryTesterGridView.CurrentCell.RowIndex;
         Module1.batteryTesterUnit = rowIndex + 1;
         replaceSerial(array, 12, Module1.batteryTesterUnit);
-        calcCRC(array, 25);
+        calcCRC(array, array.Length - 1);
         Console.ForegroundColor = ConsoleColor.DarkGray;
         Console.WriteLine("DECREMENT CURRENT GAIN");
         Console.ResetColor();
-        sendHexBmsCmd(array, 26);
+        sendHexBmsCmd(array, array.Length);
     }
 
     private void cmdGarbageOn_Click(object sender, EventArgs e)
@@ -259,7 +259,7 @@ public partial class diag_form : Form
         Console.ForegroundColor = ConsoleColor.DarkGray;
         Console.WriteLine("Garbage");
         Console.ResetColor();
-        sendHexBmsCmd(array, 20000);
+        sendHexBmsCmd(array, array.Length);
     }
 
     private void groupBox2_Enter(object sender, EventArgs e)
@@ -303,11 +303,9 @@ public partial class diag_form : Form
         createRecordingBatteryTesterIDFile();
         // Intervals are read from the numeric controls here. Later changes to the battery tester
         // interval are applied by numericUpDown1_ValueChanged.
-        int batteryTesterInterval = System.Convert.ToInt32(numericUpDown1.Value);
-        RecordingTimer.Interval = batteryTesterInterval;
+        RecordingTimer.Interval = Convert.ToInt32(numericUpDown1.Value);
         RecordingTimer.Start();
-        int dataSnifferInterval = System.Convert.ToInt32(numericUpDownDataSniffer.Value);
-        RecordingTimerDataSniffer.Interval = dataSnifferInterval;
+        RecordingTimerDataSniffer.Interval = Convert.ToInt32(numericUpDownDataSniffer.Value);
         RecordingTimerDataSniffer.Start();
         // Makes only the first column editable in each existing row. Rows added later keep their
         // default setting.
@@ -357,8 +355,7 @@ public partial class diag_form : Form
         // Setting Value raises ValueChanged again, but the value is already a multiple of 1000, so
         // the second pass leaves it unchanged.
         numericUpDown1.Value = value;
-        decimal value2 = numericUpDown1.Value;
-        RecordingTimer.Interval = Convert.ToInt32(value2);
+        RecordingTimer.Interval = Convert.ToInt32(numericUpDown1.Value);
     }
 
     private void btnRecordDataSniffer_Click(object sender, EventArgs e)

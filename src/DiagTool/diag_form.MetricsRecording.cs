@@ -44,30 +44,30 @@ namespace DiagTool
                     }
 
                     // Lifespan
-                    tbLifeSpan.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbLifeSpan.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
 
                     // Cycles before EOL
-                    tbCyclesBeforeEOL.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbCyclesBeforeEOL.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
 
                     // Current distributions
-                    tbIR100_110.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbIR100_110.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
                     // Each field line is "name: value", and only the text between the first and second
                     // colon is shown. The field order must match the file exactly, because each box
                     // simply takes the next line.
-                    tbIR110_120.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                    tbIR120_130.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                    tbIR130_150.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                    tbIR150_175.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                    tbIR175_200.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                    tbIR200_225.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                    tbIROver225.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbIR110_120.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
+                    tbIR120_130.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
+                    tbIR130_150.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
+                    tbIR150_175.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
+                    tbIR175_200.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
+                    tbIR200_225.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
+                    tbIROver225.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
 
                     // Seconds in undervoltage
-                    tbSecsInUndervoltage.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbSecsInUndervoltage.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
                     // These three lines follow the eight current bands, so any new field must be
                     // inserted at the same place in the file.
-                    tbSecsInOvervoltage.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
-                    tbSecsInSub01C.Text = Convert.ToString(openFile.ReadLine().Split(new char[] { ':' })[1].Trim());
+                    tbSecsInOvervoltage.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
+                    tbSecsInSub01C.Text = openFile.ReadLine().Split(new char[] { ':' })[1].Trim();
 
                     // The flag is set before the matrix is filled so the paint handler draws data on
                     // its next pass.
@@ -135,18 +135,15 @@ namespace DiagTool
         /// </summary>
         private void MetricsMatrix_Paint(object sender, PaintEventArgs e)
         {
-            bool MatrixDataContainsActualData = true;
             // Get the graphics object
             Graphics gp = e.Graphics;
 
             // Drawing lines
 
-            int[] columnWidths = new int[4];
-            columnWidths = MetricsMatrix.GetColumnWidths();
+            int[] columnWidths = MetricsMatrix.GetColumnWidths();
             // The table must have 26 rows and at least 5 columns, because the loops below index up
             // to row 25 and column 4.
-            int[] rowHeights = new int[26];
-            rowHeights = MetricsMatrix.GetRowHeights();
+            int[] rowHeights = MetricsMatrix.GetRowHeights();
             int i, j;
             Pen blackPen = new Pen(Color.Black, 2);
 
@@ -182,7 +179,7 @@ namespace DiagTool
             blackPen.Dispose();
 
 
-            if (Globals.MatrixDataContainsActualData == MatrixDataContainsActualData)
+            if (Globals.MatrixDataContainsActualData)
             {
                 // String representation of the data contained in the cells
                 float[] HeaderRowWidthPercentages = { 0.15F, 0.175F, 0.175F, 0.175F, 0.175F, 0.15F };
@@ -190,7 +187,7 @@ namespace DiagTool
                 HeaderColumnWidthStart[0] = 0;
                 for (int z = 0; z < 6; z++)
                 {
-                    HeaderColumnWidthStart[z + 1] = (int)((float)ClientSize.Width * HeaderRowWidthPercentages[z]) + HeaderColumnWidthStart[z];
+                    HeaderColumnWidthStart[z + 1] = (int)(ClientSize.Width * HeaderRowWidthPercentages[z]) + HeaderColumnWidthStart[z];
                 }
 
                 int ColumnHeaderHeight = ClientSize.Height;
@@ -220,7 +217,6 @@ namespace DiagTool
                     {
                         // Variable length + strings for outputting variable content
                         // Metric display formatting
-                        int columnWidthTemporary = k + 1;
                         columnWidthInPixels = 0;
 
                         for (int m = 0; m < (k + 1); m++)
@@ -229,7 +225,7 @@ namespace DiagTool
                         }
                         // The cell rectangle begins after columns 0 to k and uses the width of
                         // column k+1, which skips the header column.
-                        Rectangle DiagnosticToolCellPositionMetrics = new Rectangle(columnWidthInPixels, rowHeight, MetricsMatrix.GetColumnWidths()[columnWidthTemporary], cellHeight);
+                        Rectangle DiagnosticToolCellPositionMetrics = new Rectangle(columnWidthInPixels, rowHeight, MetricsMatrix.GetColumnWidths()[k + 1], cellHeight);
 
                         string dataToOutputInCell;
                         // Seconds to Time format
@@ -237,10 +233,7 @@ namespace DiagTool
                         {
                             // With toggle value 0, the seconds are shown as d/h/m/s. Any other
                             // value shows raw seconds.
-                            int[] dataArrayTemporary = Globals.MatrixData[row - 1];
-                            int intTemporary = dataArrayTemporary[k];
-
-                            dataToOutputInCell = metricsSecondsFormatting(intTemporary);
+                            dataToOutputInCell = metricsSecondsFormatting(Globals.MatrixData[row - 1][k]);
                         }
                         // Normal seconds format
                         else
@@ -248,8 +241,7 @@ namespace DiagTool
                             dataToOutputInCell = Convert.ToString(Globals.MatrixData[row - 1][k]);
                         }
 
-                        RectangleF tempRectangleF2 = DiagnosticToolCellPositionMetrics;
-                        gp.DrawString(dataToOutputInCell, this.Font, DrawBrush, tempRectangleF2, DiagnosticToolStringFormatmetrics);
+                        gp.DrawString(dataToOutputInCell, this.Font, DrawBrush, DiagnosticToolCellPositionMetrics, DiagnosticToolStringFormatmetrics);
                     }
                 }
                 DrawBrush.Dispose();
@@ -264,18 +256,16 @@ namespace DiagTool
         /// </summary>
         private string metricsSecondsFormatting(int totalSeconds)
         {
-            int days = Convert.ToInt32((totalSeconds / 86400));
-            Int32 tempdays = days;
+            int days = totalSeconds / 86400;
             totalSeconds += days * -86400;
 
             int hours = totalSeconds / 3600;
-            Int32 temphours = hours;
             totalSeconds += hours * -3600;
 
             int minutes = totalSeconds / 60;
 
 
-            return System.String.Format("{0}d{1}h{2}m{3}s", tempdays, temphours, minutes, totalSeconds - minutes * 60);
+            return System.String.Format("{0}d{1}h{2}m{3}s", days, hours, minutes, totalSeconds - minutes * 60);
         }
 
         /// <summary>

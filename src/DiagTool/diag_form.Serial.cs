@@ -148,12 +148,12 @@ namespace DiagTool
         private void transmitPresetChanged()
         {
             byte[] buf = (byte[])presetFrame.Clone();
-            // calcCRC is given 21 as the length, while all 22 bytes (0x16) are sent.
-            calcCRC(buf, 21);
+            // calcCRC is given the length less one, while all 22 bytes are sent.
+            calcCRC(buf, buf.Length - 1);
             Console.ForegroundColor = ConsoleColor.DarkGray;
             Console.WriteLine("UPDATED_BATTERY_PRESET");
             Console.ResetColor();
-            sendHexBmsCmd(buf, 0x16);
+            sendHexBmsCmd(buf, buf.Length);
         }
         /********************************************************************
         * void resetCells()
@@ -358,7 +358,7 @@ namespace DiagTool
             StringBuilder message = new StringBuilder(":");
 
             /* Add command to message */
-            char code = (char)cmd;
+            char code = cmd;
             // Values 0-15 become one uppercase hex digit, for example 7 becomes '7' and 10 becomes
             // 'A'. Anything larger becomes 0xff, which readerHex treats as invalid.
             if (code <= 9)
@@ -474,7 +474,6 @@ namespace DiagTool
         {
             if (serialPort1.IsOpen)
             {
-                StringBuilder message = new StringBuilder("");
                 if (serialPort1.IsOpen)
                 {
                     // This path sends ten wakeup bytes, not the four that SendHex sends, and then
@@ -493,7 +492,6 @@ namespace DiagTool
         {
             if (serialPort1.IsOpen)
             {
-                StringBuilder message = new StringBuilder("");
                 if (serialPort1.IsOpen)
                     serialPort1.Write(data, 0, size);
             }
@@ -505,7 +503,6 @@ namespace DiagTool
         {
             if (serialPort1.IsOpen)
             {
-                StringBuilder message = new StringBuilder("");
                 if (serialPort1.IsOpen)
                 {
                     serialPort1.Write(data, 0, size);
@@ -613,7 +610,7 @@ namespace DiagTool
                 }
                 if (entries[0].ToUpper() == "T")
                 {
-                    Int64 thousand_adj = Convert.ToInt64(entries[1]);
+                    _ = Convert.ToInt64(entries[1]);
                 }
                 return true;
             }
@@ -715,7 +712,7 @@ namespace DiagTool
                         {
                             return (false);
                         }
-                        bytes[index] |= (byte)lsb;
+                        bytes[index] |= lsb;
 
                         /* Accumulate checksum */
                         check -= bytes[index];

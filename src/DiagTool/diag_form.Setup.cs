@@ -278,15 +278,12 @@ namespace DiagTool
             Globals.overlay = new OverlayControl();
 
             Point tabLocation = tabControl1.Location;
-            Point absoluteOverlayLocation = tabControl1.Location;
-            Point relativeOverlayLocation = new Point(
-                absoluteOverlayLocation.X + 3,
+            Globals.overlay.Location = new Point(
+                tabLocation.X + 3,
                 tabLocation.Y);
-            Globals.overlay.Location = relativeOverlayLocation;
             // The overlay is a fixed 420x21 strip placed 3 pixels in from the tab control's left
             // edge at the same Y. It covers the tab header row.
-            Size overlaySize = new Size(420, 21);
-            Globals.overlay.Size = overlaySize;
+            Globals.overlay.Size = new Size(420, 21);
             // The overlay is added to the form, not the tab control. BringToFront is needed so it
             // draws above tabControl1, and it starts hidden.
             Controls.Add(Globals.overlay);
@@ -311,8 +308,7 @@ namespace DiagTool
                 label.Dock = DockStyle.Fill;
                 label.Font = new Font("Segoe UI", 8F);
                 label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-                Color rowHeaderBackColl = Color.Transparent;
-                label.BackColor = rowHeaderBackColl;
+                label.BackColor = Color.Transparent;
 
                 MetricsMatrix.Controls.Add(label, 0, i);
             }
@@ -323,8 +319,7 @@ namespace DiagTool
             colLabel1.Dock = DockStyle.Fill;
             colLabel1.Font = new Font("Segoe UI", 8F);
             colLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            Color col1HeaderBackCol = Color.Transparent;
-            colLabel1.BackColor = col1HeaderBackCol;
+            colLabel1.BackColor = Color.Transparent;
             // Each C-rate label sits in column 5 at the first row of its block: rows 1, 6, 11, 16
             // and 21, spaced five apart.
             MetricsMatrix.Controls.Add(colLabel1, 5, 1);
@@ -334,8 +329,7 @@ namespace DiagTool
             colLabel2.Dock = DockStyle.Fill;
             colLabel2.Font = new Font("Segoe UI", 8F);
             colLabel2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            Color col2HeaderBackCol = Color.Transparent;
-            colLabel2.BackColor = col2HeaderBackCol;
+            colLabel2.BackColor = Color.Transparent;
             MetricsMatrix.Controls.Add(colLabel2, 5, 6);
 
             Label colLabel3 = new Label();
@@ -343,8 +337,7 @@ namespace DiagTool
             colLabel3.Dock = DockStyle.Fill;
             colLabel3.Font = new Font("Segoe UI", 8F);
             colLabel3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            Color col3HeaderBackCol = Color.Transparent;
-            colLabel3.BackColor = col3HeaderBackCol;
+            colLabel3.BackColor = Color.Transparent;
             MetricsMatrix.Controls.Add(colLabel3, 5, 11);
 
             Label colLabel4 = new Label();
@@ -352,8 +345,7 @@ namespace DiagTool
             colLabel4.Dock = DockStyle.Fill;
             colLabel4.Font = new Font("Segoe UI", 8F);
             colLabel4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            Color col4HeaderBackCol = Color.Transparent;
-            colLabel4.BackColor = col4HeaderBackCol;
+            colLabel4.BackColor = Color.Transparent;
             MetricsMatrix.Controls.Add(colLabel4, 5, 16);
 
             Label colLabel5 = new Label();
@@ -361,8 +353,7 @@ namespace DiagTool
             colLabel5.Dock = DockStyle.Fill;
             colLabel5.Font = new Font("Segoe UI", 8F);
             colLabel5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            Color col5HeaderBackCol = Color.Transparent;
-            colLabel5.BackColor = col5HeaderBackCol;
+            colLabel5.BackColor = Color.Transparent;
             MetricsMatrix.Controls.Add(colLabel5, 5, 21);
 
             string[] tempRanges = new string[] { "<0C°", "0-20C°", "20-40C°", "40-60C°" };
@@ -375,8 +366,7 @@ namespace DiagTool
                 tempRangeLabel.Dock = DockStyle.Fill;
                 tempRangeLabel.Font = new Font("Segoe UI", 8F);
                 tempRangeLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-                Color headerBackColl = Color.Transparent;
-                tempRangeLabel.BackColor = headerBackColl;
+                tempRangeLabel.BackColor = Color.Transparent;
                 MetricsMatrix.Controls.Add(tempRangeLabel, j, 0);
             }
         }
@@ -422,9 +412,9 @@ namespace DiagTool
             HexCommand[18] = 0xCC;
             // The CRC must be computed after every field is written, so a field changed after this
             // call would go out with a stale checksum. It covers the first 18 bytes.
-            calcCRC(HexCommand, 18);
-            // The frame is 19 bytes long. The length passed here must match the array size.
-            sendHexBmsCmd(HexCommand, 19);
+            calcCRC(HexCommand, HexCommand.Length - 1);
+            // The frame is 19 bytes long.
+            sendHexBmsCmd(HexCommand, HexCommand.Length);
         }
 
         private void requestAllMetrics()
@@ -440,7 +430,6 @@ namespace DiagTool
                     Globals.nrOfInstances++;
                 }
             }
-            DataGridViewRow currRow = batteryTesterGridView.Rows[0];
             // Instance numbering starts at 1. Display selection and file state are reset before
             // the first request, so stale data is not shown.
             Globals.instanceIDToFetch = 1;

@@ -308,11 +308,11 @@ namespace DiagTool
                     byte[] CMD_TEST_START = new byte[] { 170, 16, 1, 16, (byte)'V', (byte)'T', (byte)'S', (byte)'T', (byte)'H', (byte)'Q', (byte)'2', (byte)'0', (byte)'2', (byte)'3', (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'R', 0, 0, 204 };
                     // The length passed is the frame length minus one, so the final 204 byte is
                     // left out of the CRC.
-                    calcCRC(CMD_TEST_START, 22 - 1);
+                    calcCRC(CMD_TEST_START, CMD_TEST_START.Length - 1);
                     System.Console.ForegroundColor = ConsoleColor.DarkGray;
                     System.Console.WriteLine("TESTER START");
                     System.Console.ResetColor();
-                    sendHexBmsCmd(CMD_TEST_START, 22);
+                    sendHexBmsCmd(CMD_TEST_START, CMD_TEST_START.Length);
                     timerBMS.Interval = 500;
                     timerBMS.Enabled = true;
 
@@ -320,8 +320,7 @@ namespace DiagTool
                     cmdCalOffset.Enabled = false;
                     cmdCalHighCurrent.Enabled = false;
                     label3.Text = "Test mode: disabled";
-                    Color c1 = System.Drawing.Color.Red;
-                    label3.ForeColor = c1;
+                    label3.ForeColor = Color.Red;
 
 
                 }
@@ -363,11 +362,11 @@ namespace DiagTool
                     Thread.Sleep(500);
                     Module1.calibrationTestMode = false;
                     byte[] CMD_TEST_END = new byte[] { 170, 16, 1, 16, (byte)'E', (byte)'N', (byte)'D', (byte)'T', (byte)'H', (byte)'Q', (byte)'2', (byte)'0', (byte)'2', (byte)'3', (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'R', 0, 0, 204 };
-                    calcCRC(CMD_TEST_END, 22 - 1);
+                    calcCRC(CMD_TEST_END, CMD_TEST_END.Length - 1);
                     System.Console.ForegroundColor = ConsoleColor.DarkGray;
                     System.Console.WriteLine("TESTER END");
                     System.Console.ResetColor();
-                    sendHexBmsCmd(CMD_TEST_END, 22);
+                    sendHexBmsCmd(CMD_TEST_END, CMD_TEST_END.Length);
                     timerBMS.Interval = 1000;
                     timerBMS.Enabled = true;
 
@@ -383,11 +382,11 @@ namespace DiagTool
         private void cmdTstRelease_Click(object sender, EventArgs e)
         {
             byte[] CMD_TEST_END = new byte[] { 170, 16, 1, 16, (byte)'E', (byte)'N', (byte)'D', (byte)'T', (byte)'H', (byte)'Q', (byte)'2', (byte)'0', (byte)'2', (byte)'3', (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'R', 0, 0, 204 };
-            calcCRC(CMD_TEST_END, 22 - 1);
+            calcCRC(CMD_TEST_END, CMD_TEST_END.Length - 1);
             System.Console.ForegroundColor = ConsoleColor.DarkGray;
             System.Console.WriteLine("TESTER END");
             System.Console.ResetColor();
-            sendHexBmsCmd(CMD_TEST_END, 22);
+            sendHexBmsCmd(CMD_TEST_END, CMD_TEST_END.Length);
 
             // es is cleared, as in the other test-mode and bootloader commands.
             Module1.es = false;
@@ -418,11 +417,11 @@ namespace DiagTool
         {
 
             byte[] CMD_TEST_START = new byte[] { 170, 16, 1, 16, (byte)'V', (byte)'T', (byte)'S', (byte)'T', (byte)'H', (byte)'Q', (byte)'2', (byte)'0', (byte)'2', (byte)'3', (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'R', 0, 0, 204 };
-            calcCRC(CMD_TEST_START, 22 - 1);
+            calcCRC(CMD_TEST_START, CMD_TEST_START.Length - 1);
             System.Console.ForegroundColor = ConsoleColor.DarkGray;
             System.Console.WriteLine("TESTER ENABLE");
             System.Console.ResetColor();
-            sendHexBmsCmd(CMD_TEST_START, 22);
+            sendHexBmsCmd(CMD_TEST_START, CMD_TEST_START.Length);
             Module1.es = false;
         }
 
@@ -499,13 +498,11 @@ namespace DiagTool
                 
                 if (state == false)
                 {
-                    Color c1 = System.Drawing.Color.Red;
-                    txtVoltageMeas.ForeColor = c1;
+                    txtVoltageMeas.ForeColor = Color.Red;
                 }
                 else
                 {
-                    Color c2 = System.Drawing.Color.Black;
-                    txtVoltageMeas.ForeColor = c2;
+                    txtVoltageMeas.ForeColor = Color.Black;
                     float voltage = (float)(measured*1000);
                     // Values of 65.536 V and above wrap in the ushort cast, so only the low 16
                     // bits of the millivolt value reach the frame. Example: "12.345" becomes 12345
@@ -516,14 +513,13 @@ namespace DiagTool
                   
                     // The CRC covers the 25 bytes before the trailing 204, and its result is
                     // placed inside arg before the 26-byte send.
-                    calcCRC(arg, 25);
-                    sendHexBmsCmd(arg, 26);
+                    calcCRC(arg, arg.Length - 1);
+                    sendHexBmsCmd(arg, arg.Length);
                 }
             }
             else
             {
-                Color c1 = System.Drawing.Color.Red;
-                txtVoltageMeas.ForeColor = c1;
+                txtVoltageMeas.ForeColor = Color.Red;
                 txtVoltageMeas.Text = "measured voltage";
 
             }
@@ -618,26 +614,23 @@ namespace DiagTool
 
                 if (state == true)
                 {
-                    Color c2 = System.Drawing.Color.Black;
-                    txtCurrentHighMeas.ForeColor = c2;
+                    txtCurrentHighMeas.ForeColor = Color.Black;
                     // Only the low 16 bits are sent, little-endian in bytes 6 and 7. Values above
                     // 65535 wrap.
                     arg[6] = (byte)(current & 0xff);
                     arg[7] = (byte)(current >> 8);
 
-                    calcCRC(arg, 25);
-                    sendHexBmsCmd(arg, 26);
+                    calcCRC(arg, arg.Length - 1);
+                    sendHexBmsCmd(arg, arg.Length);
                 }
                 else
                 {
-                    Color c1 = System.Drawing.Color.Red;
-                    txtCurrentHighMeas.ForeColor = c1;
+                    txtCurrentHighMeas.ForeColor = Color.Red;
                 }
             }
             else
             {
-                Color c1 = System.Drawing.Color.Red;
-                txtCurrentHighMeas.ForeColor = c1;
+                txtCurrentHighMeas.ForeColor = Color.Red;
                 txtCurrentHighMeas.Text = "measured current";
 
             }
@@ -679,19 +672,19 @@ namespace DiagTool
               arg[4] =(byte)(((byte)Module1.selectedCalibrationRow)+1);
               // The offset frame carries no measured value. Bytes 6 and 7 stay zero.
               arg[8] =3; //zero offset
-              calcCRC(arg, 25);
-              sendHexBmsCmd(arg, 26);
+              calcCRC(arg, arg.Length - 1);
+              sendHexBmsCmd(arg, arg.Length);
              }
         }
 
         private void buttonEnterBoot_Click(object sender, EventArgs e)
         {
             byte[] CMD_SET_FW_BOOTLOADER = new byte[] { 170, 32, 1, 16, (byte)'B', (byte)'O', (byte)'O', (byte)'T', (byte)'H', (byte)'Q', (byte)'2', (byte)'0', (byte)'2', (byte)'3', (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'R', 0, 0, 204 };
-            calcCRC(CMD_SET_FW_BOOTLOADER, 22 - 1);
+            calcCRC(CMD_SET_FW_BOOTLOADER, CMD_SET_FW_BOOTLOADER.Length - 1);
             System.Console.ForegroundColor = ConsoleColor.DarkGray;
             System.Console.WriteLine("ENTER_BOOTLOADER");
             System.Console.ResetColor();
-            sendHexBmsCmd(CMD_SET_FW_BOOTLOADER, 22);
+            sendHexBmsCmd(CMD_SET_FW_BOOTLOADER, CMD_SET_FW_BOOTLOADER.Length);
             // bootloaderMode is set here. Changing tabs while not recording clears it again.
             Module1.bootloaderMode = true;
             Module1.es = false;
@@ -727,11 +720,11 @@ namespace DiagTool
         private void buttonStartUpdate_Click(object sender, EventArgs e)
         {
             byte[] CMD_FW_START_UPDATE = new byte[] { 170, 33, 1, 10,  (byte)'S', (byte)'T', (byte)'T',  (byte)'U', (byte)'P', (byte)'D', (byte)'A', (byte)'T', (byte)'E', (byte)'R', 0, 204 };
-            calcCRC(CMD_FW_START_UPDATE, 16 - 1);
+            calcCRC(CMD_FW_START_UPDATE, CMD_FW_START_UPDATE.Length - 1);
             System.Console.ForegroundColor = ConsoleColor.DarkGray;
             System.Console.WriteLine("START_UPDATE");
             System.Console.ResetColor();
-            sendHexUpdaterCmd(CMD_FW_START_UPDATE, 16);
+            sendHexUpdaterCmd(CMD_FW_START_UPDATE, CMD_FW_START_UPDATE.Length);
             // updateStarted is set as soon as the start frame is sent, without waiting for any reply.
             Module1.updateStarted = true;
         }
@@ -739,11 +732,11 @@ namespace DiagTool
         private void buttonEndUpdate_Click(object sender, EventArgs e)
         {
             byte[] CMD_FW_END_UPDATE = new byte[] { 170, 34, 1, 10, (byte)'U', (byte)'P', (byte)'D', (byte)'A', (byte)'T', (byte)'E', (byte)'R', (byte)'E', (byte)'N', (byte)'D', 0, 204 };
-            calcCRC(CMD_FW_END_UPDATE, 16 - 1);
+            calcCRC(CMD_FW_END_UPDATE, CMD_FW_END_UPDATE.Length - 1);
             System.Console.ForegroundColor = ConsoleColor.DarkGray;
             System.Console.WriteLine("END_UPDATE");
             System.Console.ResetColor();
-            sendHexUpdaterCmd(CMD_FW_END_UPDATE, 16);
+            sendHexUpdaterCmd(CMD_FW_END_UPDATE, CMD_FW_END_UPDATE.Length);
             // updateStarted is cleared, so buttonSendFw_Click stops starting transfers until the next start
             // update. A transfer already running is not stopped.
             Module1.updateStarted = false;
@@ -759,8 +752,8 @@ namespace DiagTool
               byte[] arg = new byte[] { 170, 18, 1, 20, 0,0,0,0,0,0,0,0,  (byte)'H', (byte)'Q', (byte)'2', (byte)'0', (byte)'2', (byte)'3', (byte)'T', (byte)'E', (byte)'S', (byte)'T', (byte)'R', 0, 0, 204 };
 
               arg[4] =(byte)(((byte)Module1.selectedCalibrationRow)+1);
-              calcCRC(arg, 25);
-              sendHexBmsCmd(arg, 26);
+              calcCRC(arg, arg.Length - 1);
+              sendHexBmsCmd(arg, arg.Length);
              }
         }
 
