@@ -7,8 +7,9 @@ using System.Windows.Forms;
 using DiagTool;
 using Xunit;
 
-/// <summary>The tools that hideBatteryRiskyTools hides (jobs 13 to 17): their controls stay off screen,
-/// so each is driven through its own event (Control.OnClick, OnDragDrop) on the form the program builds.</summary>
+/// <summary>The tools that hideBatteryRiskyTools hides (calibration, current gain, firmware update, actions,
+/// metrics): their controls stay off screen, so each is driven through its own event (Control.OnClick,
+/// OnDragDrop) on the form the program builds.</summary>
 [Collection("Form")]
 public class HiddenToolsTests
 {
